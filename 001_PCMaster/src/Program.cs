@@ -10,7 +10,7 @@ namespace PCMaster
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form());
+            Application.Run(new FrmMain());
         }
     }
 }

@@ -203,7 +203,7 @@ namespace PCMaster
         /// <summary>
         /// Compared with the board index in SetParallelState, together with ParalleConnectedCount.
         /// </summary>
-        public static int LastIndex = 0;
+        public static int LastIndex = 16;
         public static int ParalleSendSearchCount = 0;
         /// <summary>
         /// Per-board count of 30 ms ticks since the last CAN reply, indexed like

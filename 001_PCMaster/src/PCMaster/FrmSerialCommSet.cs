@@ -1,0 +1,30 @@
+using System.Windows.Forms;
+
+namespace PCMaster
+{
+    /// <summary>
+    /// Serial link settings. It owns the shared SerialUpgrade (Serialport) and the CAN settings
+    /// form, and leads back to the main window through FatherFrm.
+    /// </summary>
+    public partial class FrmSerialCommSet : Form
+    {
+        public FrmMain FatherFrm;
+        public SerialUpgrade Serialport;
+        public FrmCanCommSet m_CanCommSetFrm;
+
+        public FrmSerialCommSet(FrmMain father)
+        {
+            FatherFrm = father;
+            Serialport = new SerialUpgrade { FrmCommSet = this };
+            m_CanCommSetFrm = new FrmCanCommSet(Serialport);
+        }
+
+        /// <summary>
+        /// Shows a baud rate that the upgrade switched to. The baud-rate box comes with this
+        /// form's controls (serial link issue); until then there is nothing to update.
+        /// </summary>
+        public void updateCbSerialBaudRate(int baudRate)
+        {
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+
+namespace PCMaster
+{
+    /// <summary>UDP link settings and sender (completed by the UDP issue).</summary>
+    public partial class FrmUDPCommSet : Form
+    {
+        public FrmMain FatherFrm;
+        /// <summary>0 when the last write failed.</summary>
+        public int WriteSucessStatus = 1;
+
+        public FrmUDPCommSet(FrmMain father)
+        {
+            FatherFrm = father;
+        }
+
+        /// <summary>
+        /// Sends count bytes of buf from offset on the UDP link. Without an open link the write
+        /// fails and WriteSucessStatus says so.
+        /// </summary>
+        public void WriteDataAsync(byte[] buf, int offset, int count)
+        {
+            WriteSucessStatus = 0;
+        }
+    }
+}
