@@ -1,15 +1,20 @@
 using System;
+using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace PCMaster
 {
     /// <summary>
     /// Window messages from the protocol code to the main window. There is no user32 under Mono,
-    /// so PostMessage goes the managed way: the message is queued on the window's UI thread with
-    /// BeginInvoke (asynchronous, in order) and reaches its WndProc there.
+    /// so PostMessage goes the managed way: the message is queued for the window and reaches its
+    /// WndProc on the window's UI thread through BeginInvoke, asynchronously and in the order posted.
     /// </summary>
     public static partial class Win32API
     {
+        private static readonly ConditionalWeakTable<Control, ConcurrentQueue<Message>> queues =
+            new ConditionalWeakTable<Control, ConcurrentQueue<Message>>();
+
         public const int WM_CHANGE400MSG = 0x2400;
         public const int WM_CHANGE401MSG = 0x2401;
         public const int WM_CHANGE402MSG = 0x2402;
@@ -35,8 +40,16 @@ namespace PCMaster
             Control c = hWnd == IntPtr.Zero ? null : Control.FromHandle(hWnd);
             if (c == null)
                 return false;
-            Message m = Message.Create(hWnd, msg, (IntPtr)wParam, (IntPtr)lParam);
-            c.BeginInvoke(new Action(() => c.WindowTarget.OnMessage(ref m)));
+            ConcurrentQueue<Message> queue = queues.GetValue(c, k => new ConcurrentQueue<Message>());
+            queue.Enqueue(Message.Create(hWnd, msg, (IntPtr)wParam, (IntPtr)lParam));
+            // Mono may run pending BeginInvoke calls out of order, so each call delivers the
+            // oldest message still queued for the window.
+            c.BeginInvoke(new Action(() =>
+            {
+                Message m;
+                if (queue.TryDequeue(out m))
+                    c.WindowTarget.OnMessage(ref m);
+            }));
             return true;
         }
     }

@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using FileDialog = PCMaster.Common.FileDialog;
+using Xunit;
+
+namespace PCMaster.Tests
+{
+    /// <summary>
+    /// The protocol core as the program drives it: SerialUpgrade writes its requests to a serial
+    /// port (one end of a socat pty pair; the test reads the other end) and posts what it decodes
+    /// to a real window.
+    /// </summary>
+    public class CoreTests : IDisposable
+    {
+        /// <summary>A window that records the messages reaching its WndProc.</summary>
+        private sealed class MsgWindow : Form
+        {
+            private const int Marker = 0x7FFF;
+            private readonly List<int[]> got = new List<int[]>();
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg >= 0x400 && m.Msg <= Marker)
+                    got.Add(new[] { m.Msg, (int)m.WParam, (int)m.LParam });
+                base.WndProc(ref m);
+            }
+
+            /// <summary>Posts a marker behind all that was posted and pumps until it arrives.</summary>
+            public List<int[]> Drain()
+            {
+                Win32API.PostMessage(Handle, Marker, 0, 0);
+                DateTime until = DateTime.Now.AddSeconds(10);
+                while (!got.Any(g => g[0] == Marker) && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(1);
+                }
+                Assert.Contains(got, g => g[0] == Marker);
+                List<int[]> result = got.Where(g => g[0] != Marker).ToList();
+                got.Clear();
+                return result;
+            }
+        }
+
+        private readonly MsgWindow window = new MsgWindow();
+        private readonly SerialUpgrade serial = new SerialUpgrade();
+        private readonly Process socat;
+        private readonly SerialPort board;
+
+        public CoreTests()
+        {
+            string link = Path.Combine(Path.GetTempPath(), "pcm-core-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            socat = Process.Start(new ProcessStartInfo("socat",
+                $"pty,raw,echo=0,link={link}a pty,raw,echo=0,link={link}b") { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(link + "a") && File.Exists(link + "b")); i++)
+                Thread.Sleep(50);
+            serial.BandSerialPort(new SerialPort(), window.Handle);
+            serial.OpenPort(link + "a", 38400, StopBits.One, Parity.None);
+            board = new SerialPort(link + "b", 38400) { ReadTimeout = 3000 };
+            board.Open();
+            FrmMain.Msg_BoardNum = 1;
+            FrmMain.parallel_mode = false;
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+            UpgradeProtrol.TimeOutStepCount[5] = 0;
+        }
+
+        public void Dispose()
+        {
+            board.Close();
+            serial.ClosePort();
+            socat.Kill();
+            socat.WaitForExit();
+            window.Dispose();
+        }
+
+        /// <summary>Reads one request frame of n bytes as the board receives it.</summary>
+        private byte[] Receive(int n)
+        {
+            byte[] buf = new byte[n];
+            for (int got = 0; got < n;)
+                got += board.Read(buf, got, n - got);
+            return buf;
+        }
+
+        private static byte[] Hex(string s)
+        {
+            return s.Split(' ').Select(h => Convert.ToByte(h, 16)).ToArray();
+        }
+
+        /// <summary>A 0x00-0x7E reply of board 2 (address 0x52) with the given registers set.</summary>
+        private static byte[] Reply0x00(params int[] regValue)
+        {
+            byte[] f = new byte[3 + 254 + 2];
+            f[0] = 0x52;
+            f[1] = 0x03;
+            f[2] = 0xFE;
+            for (int i = 0; i < regValue.Length; i += 2)
+            {
+                f[3 + 2 * regValue[i]] = (byte)(regValue[i + 1] >> 8);
+                f[4 + 2 * regValue[i]] = (byte)regValue[i + 1];
+            }
+            byte[] crc = FileDialog.ToModbus(f, f.Length - 2);
+            f[f.Length - 2] = crc[0];
+            f[f.Length - 1] = crc[1];
+            return f;
+        }
+
+        [Fact]
+        public void PostMessageReachesWndProcInTheOrderPosted()
+        {
+            IntPtr handle = window.Handle;
+            for (int n = 20; n < 200; n += 9)
+            {
+                for (int i = 0; i < n; i++)
+                    Win32API.PostMessage(handle, 0x1000 + i, i, -i);
+                Assert.Equal(Enumerable.Range(0, n).Select(i => new[] { 0x1000 + i, i, -i }), window.Drain());
+            }
+            Assert.False(Win32API.PostMessage(IntPtr.Zero, 0x1000, 0, 0));
+        }
+
+        [Fact]
+        public void ToModbusGivesTheModbusCrcLowByteFirst()
+        {
+            Assert.Equal(Hex("C5 CD"), FileDialog.ToModbus(Hex("01 03 00 00 00 0A C5 CD"), 6));
+        }
+
+        [Fact]
+        public void RequestFramesCarryAddressRegisterCountAndCrc()
+        {
+            serial.SendModbusData_Func0x03(0x22C, 26, E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x22C_ACK);
+            Assert.Equal(Hex("81 03 02 2C 00 0D 5B BE"), Receive(8));
+            Assert.Equal(E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x22C_ACK, serial.RealSearchStep);
+
+            serial.SendModbusData_Func0x06(0x100, 3000, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x100_ACK);
+            Assert.Equal(Hex("81 06 01 00 0B B8 90 B4"), Receive(8));
+
+            serial.SendModbusData_Func0x10(0x251, Hex("12 34 56 78"), 4, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x251_ACK);
+            Assert.Equal(Hex("81 10 02 51 00 02 12 34 56 78 28 02"), Receive(12));
+        }
+
+        [Fact]
+        public void ReadReply0x00To0x7EFillsTheTablesAndPostsEachTableWithTheBoardNumber()
+        {
+            serial.RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x00to0x7E_ACK;
+            // 4 cells, 2 sensors; 53.2 V, 15.0 A, SOC 90.5 %.
+            serial.ProcessRcvMsg(Reply0x00(0, 3301, 1, 3302, 2, 3303, 3, 3304, 48, 65, 49, 66,
+                56, 532, 57, 30150, 58, 905, 60, 4, 61, 2));
+
+            var expected = new List<int[]>
+            {
+                new[] { Win32API.WM_CHANGE402MSG, 0, 2 }, new[] { Win32API.WM_CHANGE408MSG, 0, 2 },
+                new[] { Win32API.WM_CHANGE400MSG, 1, 2 }, new[] { Win32API.WM_CHANGE400MSG, 2, 2 },
+                new[] { Win32API.WM_CHANGE401MSG, 1, 2 }, new[] { Win32API.WM_CHANGE404MSG, 0, 2 },
+                new[] { Win32API.WM_CHANGE405MSG, 0, 2 }, new[] { Win32API.WM_CHANGE407MSG, 0, 2 },
+                new[] { Win32API.WM_CHANGE40AMSG, 0, 0 }, new[] { Win32API.WM_CHANGE406MSG, 0, 2 },
+                new[] { Win32API.WM_CHANGE403MSG, 0, 2 }, new[] { Win32API.WM_CHANGE40DMSG, 0, 0 },
+                new[] { Win32API.WM_CHANGE40CMSG, 0, 0 }, new[] { Win32API.WM_CHANGE40BMSG, 0, 0 },
+                new[] { Win32API.WM_CHANGE409MSG, 0, 2 }, new[] { Win32API.WM_CHANGE40EMSG, 0, 2 },
+                new[] { Win32API.WM_CHANGE40FMSG, 0, 0 },
+            };
+            Assert.Equal(expected, window.Drain());
+            Assert.Equal(53.2f, UpgradeProtrol.m_s402Data[1].sum_volt);
+            Assert.Equal(15.0f, UpgradeProtrol.m_s402Data[1].sys_curr);
+            Assert.Equal(90.5f, UpgradeProtrol.m_s402Data[1].soc);
+            Assert.Equal(new[] { 3.301f, 3.302f, 3.303f, 3.304f }, UpgradeProtrol.m_s400Data[1].cell_volt.Take(4));
+            Assert.Equal(new[] { 25f, 26f }, UpgradeProtrol.m_s401Data[1].cell_temp.Take(2));
+            Assert.Equal(E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x80to0xFE, serial.RealSearchStep);
+        }
+
+        [Fact]
+        public void BlockReadWithAnotherFunctionOrLengthIsIgnored()
+        {
+            UpgradeProtrol.m_s402Data[1].sum_volt = 1f;
+            byte[] wrongFunction = Reply0x00(56, 532);
+            wrongFunction[1] = 0x04;
+            byte[] wrongLength = Reply0x00(56, 532);
+            wrongLength[2] = 0xFC;
+            foreach (byte[] frame in new[] { wrongFunction, wrongLength })
+            {
+                serial.RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x00to0x7E_ACK;
+                serial.ProcessRcvMsg(frame);
+                Assert.Empty(window.Drain());
+                Assert.Equal(1f, UpgradeProtrol.m_s402Data[1].sum_volt);
+                Assert.Equal(E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x00to0x7E_ACK, serial.RealSearchStep);
+            }
+        }
+
+        [Fact]
+        public void WriteEchoPostsItsResultWith1AndAWrongEchoWith0()
+        {
+            serial.SendModbusData_Func0x06(0x100, 3000, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x100_ACK);
+            serial.ProcessRcvMsg(Receive(8));   // the board echoes the request
+            Assert.Equal(new[] { new[] { 1142, 1, 0 } }, window.Drain());
+            Assert.Equal(E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177, serial.RealSearchStep);
+
+            serial.SendModbusData_Func0x06(0x100, 3000, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x100_ACK);
+            byte[] echo = Receive(8);
+            echo[5] ^= 1;
+            serial.ProcessRcvMsg(echo);
+            Assert.Equal(new[] { new[] { 1142, 0, 0 } }, window.Drain());
+        }
+    }
+}
