@@ -22,5 +22,14 @@ namespace WelreTix
 		/// </summary>
 		private static readonly string Declaration;
 		private static readonly string[] codes;
+
+		/// <summary>
+		/// The licence check of the gated controls: it passes only when a registered code is
+		/// among the licensed codes.
+		/// </summary>
+		public static bool iashdiadasbdnajsdhjaf( )
+		{
+			return checkCode != null && codes != null && Array.IndexOf( codes, checkCode ) >= 0;
+		}
 	}
 }

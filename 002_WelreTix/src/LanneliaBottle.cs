@@ -292,10 +292,6 @@ namespace WelreTix
             // The body top sits 20 px down, below the head tag strip at 0–20.
             int topPx = 20;
             float wCenter = width / 2.0f;
-            // Y of the liquid surface, scaled by value between topPx and the top of the dock. With
-            // height 200, dock 30 and value 50: 200 − 30 − 150·0.5 = 95. Value 0 puts the surface
-            // at the dock top, and 100 puts it at topPx.
-            float hPer = height - dockPx - (height - dockPx - topPx) * Convert.ToSingle( value ) / 100;
             // Half height of the top and surface ellipses, using integer division: a width of 100
             // gives 5.
             int h1 = width / 50 + 3;
@@ -303,6 +299,11 @@ namespace WelreTix
             // Without a head tag the body moves up so that its top ellipse just fits.
             if (string.IsNullOrEmpty( headTag ))
                 topPx = h1;
+
+            // Y of the liquid surface, scaled by value between topPx and the top of the dock. With
+            // height 200, dock 30 and value 50: 200 − 30 − 150·0.5 = 95. Value 0 puts the surface
+            // at the dock top, and 100 puts it at topPx.
+            float hPer = height - dockPx - (height - dockPx - topPx) * Convert.ToSingle( value ) / 100;
 
             GraphicsPath path = new GraphicsPath( );
 

@@ -79,7 +79,7 @@ namespace WelreTix
             get { return value_start; }
             set
             {
-                if(value_max <= value_start )
+                if(value_max <= value )
                 {
                     value_start = value_max - 1;
                 }
@@ -104,7 +104,7 @@ namespace WelreTix
             get { return value_max; }
             set
             {
-                if (value_max <= value_start)
+                if (value <= value_start)
                 {
                     value_max = value_start + 1;
                 }
@@ -406,7 +406,7 @@ namespace WelreTix
         /// <param name="height">指定控件的高度</param>
         public void PaintWelreTix( Graphics g, int width, int height )
         {
-            if (!Authorization.CheckAuthorization()) return;
+            if (!Authorization.iashdiadasbdnajsdhjaf()) return;
             if (ValueMax < ValueStart) return;
 
             // Read once because the animation thread keeps changing value_paint. Clamping pins the

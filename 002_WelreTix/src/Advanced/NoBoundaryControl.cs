@@ -262,7 +262,7 @@ namespace WelreTix.Advanced
 				// The anchor moves on every move event, so each step applies only the change since
 				// the previous event.
 				this.leftMouseDownPoint = e.Location;
-
+				this.Invalidate( );
 			}
 
 			base.OnMouseMove( e );

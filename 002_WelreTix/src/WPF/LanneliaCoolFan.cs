@@ -49,7 +49,7 @@ namespace WelreTix.WPF
         {
             // When the licence check fails, the animation already running stays as it is,
             // including the one started in the constructor.
-            if (!Authorization.IsAuthorized()) return;
+            if (!Authorization.iashdiadasbdnajsdhjaf()) return;
             if (MoveSpeed > 0)
             {
                 // One full turn takes 1/MoveSpeed seconds, so MoveSpeed counts turns per second.

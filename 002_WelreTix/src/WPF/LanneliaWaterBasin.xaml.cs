@@ -43,7 +43,7 @@ namespace WelreTix.WPF
         {
             // Animations start only when the authorization check returns true; otherwise the
             // bubbles stay at their XAML positions.
-            if (!Authorization.CheckAuthorization( )) return;
+            if (!Authorization.iashdiadasbdnajsdhjaf( )) return;
 
             // Each bubble rises from y = 45 near the floor to the water surface at (100 - Value) /
             // 2. The rise time scales with depth: with WaterSpeed 5000 and Value 80, the bubble
