@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 
 namespace WelreTix
 {
@@ -68,6 +70,43 @@ namespace WelreTix
         public static string GetFormatString( string format, float value, bool flag )
         {
             return string.Format( format, value );
+        }
+
+        /// <summary>
+        /// 计算数值在高度为 height 的区域内的绘制纵坐标，max 在顶部(0)，min 在底部(height)
+        /// </summary>
+        public static float ComputePaintLocationY( float max, float min, float height, float value )
+        {
+            return height - (value - min) / (max - min) * height;
+        }
+
+        /// <summary>
+        /// 将 data 追加到 array 的末尾，只保留最新的 max 个元素
+        /// </summary>
+        public static void AddArrayData<T>( ref T[] array, T[] data, int max )
+        {
+            if (data == null || data.Length == 0) return;
+            T[] all = (array ?? new T[0]).Concat( data ).ToArray( );
+            array = all.Length > max ? all.Skip( all.Length - max ).ToArray( ) : all;
+        }
+
+        /// <summary>
+        /// 根据全部数据的最大值计算纵轴的最大刻度：向上取整到最高位，至少为5
+        /// </summary>
+        public static int CalculateMaxSectionFrom( Dictionary<string, double[]> data )
+        {
+            double max = data.Values.Where( m => m != null && m.Length > 0 ).Select( m => m.Max( ) ).DefaultIfEmpty( 0 ).Max( );
+            if (max <= 5) return 5;
+            double unit = Math.Pow( 10, Math.Floor( Math.Log10( max ) ) );
+            return (int)(Math.Ceiling( max / unit ) * unit);
+        }
+
+        /// <summary>
+        /// 将整数数组转换为双精度数组
+        /// </summary>
+        public static double[] TranlateArrayToDouble( int[] data )
+        {
+            return data?.Select( m => (double)m ).ToArray( );
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
@@ -192,5 +193,34 @@ namespace WelreTix.Tests
             Bitmap circle = (Bitmap)LanneliaMarkText.CreateCircleSign( Brushes.Green );
             Assert.Equal( Color.Green.ToArgb( ), circle.GetPixel( 6, 6 ).ToArgb( ) );
         }
-    }
+            // The chart helpers below take no WPF type, so they run under Mono.
+        [Fact]
+        public void ChartValuesMapFromTheTopOfTheBandToItsBottom( )
+        {
+            Assert.Equal( 0, LanneliaHelper.ComputePaintLocationY( 100, 0, 200, 100 ) );
+            Assert.Equal( 150, LanneliaHelper.ComputePaintLocationY( 100, 0, 200, 25 ) );
+            Assert.Equal( 200, LanneliaHelper.ComputePaintLocationY( 100, 20, 200, 20 ) );
+        }
+
+        [Fact]
+        public void CurveDataKeepsOnlyTheNewestPointsInStepWithTheirMarks( )
+        {
+            float[] data = null;
+            string[] marks = null;
+            LanneliaHelper.AddArrayData( ref data, new float[] { 1, 2, 3 }, 4 );
+            LanneliaHelper.AddArrayData( ref marks, new string[] { "a", "b", "c" }, 4 );
+            LanneliaHelper.AddArrayData( ref data, new float[] { 4, 5 }, 4 );
+            LanneliaHelper.AddArrayData( ref marks, new string[] { "d", "e" }, 4 );
+            Assert.Equal( new float[] { 2, 3, 4, 5 }, data );
+            Assert.Equal( new[] { "b", "c", "d", "e" }, marks );
+        }
+
+        [Fact]
+        public void BarChartAxisMaximumCoversTheDataRoundedUp( )
+        {
+            Dictionary<string, double[]> bars = new Dictionary<string, double[]> { { "", LanneliaHelper.TranlateArrayToDouble( new[] { 12, 87 } ) }, { "b", new double[] { 40 } } };
+            Assert.Equal( 90, LanneliaHelper.CalculateMaxSectionFrom( bars ) );
+            Assert.Equal( 5, LanneliaHelper.CalculateMaxSectionFrom( new Dictionary<string, double[]> { { "", new double[0] } } ) );
+        }
+}
 }

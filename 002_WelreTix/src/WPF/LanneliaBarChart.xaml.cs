@@ -606,6 +606,7 @@ namespace WelreTix.WPF
                     X2 = left - 1,
                     Y2 = auxiliary_lines[i].PaintValue
                 };
+                canvas1.Children.Add( auxLine );
                 // 添加坐标的文本信息
                 // Add coordinate text information
                 Label sectionLabel = new Label( )

@@ -463,7 +463,7 @@ namespace WelreTix.WPF
             if (points.Length < 2) return;
             // The plain and curve variants of each style share a branch, so curve styles are drawn
             // as straight segments between the points.
-            if (line.Style == CurveStyle.LineSolid || line.Style == CurveStyle.Curve)
+            if (line.Style == CurveStyle.LineSegment || line.Style == CurveStyle.Curve)
             {
                 DrawLines( canvas, points, TransMediaColor( line.LineColor ), line.LineThickness );
             }
