@@ -600,6 +600,43 @@ namespace PCMaster
         }
         public void Show0x409Data(int BmsId)
         {
+            byte[] ErrCode = { UpgradeProtrol.m_s409Data[BmsId - 1].ErrCode1, UpgradeProtrol.m_s409Data[BmsId - 1].ErrCode2,
+                UpgradeProtrol.m_s409Data[BmsId - 1].ErrCode3, UpgradeProtrol.m_s409Data[BmsId - 1].ErrCode4,
+                UpgradeProtrol.m_s409Data[BmsId - 1].ErrCode5, UpgradeProtrol.m_s409Data[BmsId - 1].ErrCode6,
+                UpgradeProtrol.m_s409Data[BmsId - 1].ErrCode7, UpgradeProtrol.m_s409Data[BmsId - 1].ErrCode8 };
+            for (int i = 0; i < ErrCode.Length; i++)
+            {
+                for (int bit = 0; bit < 8; bit++)
+                {
+                    string strAlarm = "ErrCode" + (i + 1) + " bit" + bit;
+                    if ((ErrCode[i] & (1 << bit)) != 0)
+                        InsertAlarm(strAlarm);
+                    else
+                        DeleteAlarm(strAlarm);
+                }
+            }
+        }
+        /// <summary>
+        /// 限流状态与限流电流
+        /// </summary>
+        public void Show0x40DData()
+        {
+            if (0 == UpgradeProtrol.m_s40DData.limit_state)
+                lbl_LmtCurStatus.Text = "off";
+            else if (1 == UpgradeProtrol.m_s40DData.limit_state)
+                lbl_LmtCurStatus.Text = "on";
+            lbl_LmtCur.Text = Convert.ToString(UpgradeProtrol.m_s40DData.limit_cur) + "A";
+        }
+        /// <summary>
+        /// 4G模块状态与在线数量
+        /// </summary>
+        public void Show0x46BData()
+        {
+            lbl_SignalLevel.Text = Convert.ToString(UpgradeProtrol.signal_level);
+            lbl_label_NetConnStatus.Text = Convert.ToString(UpgradeProtrol.net_conn_status);
+            lbl_LocationStatus.Text = Convert.ToString(UpgradeProtrol.location_status);
+            lbl_ServerConnStatus.Text = Convert.ToString(UpgradeProtrol.server_conn_status);
+            lbl_OnlineNum.Text = Convert.ToString(UpgradeProtrol.m_s412Data.OnlineNum);
         }
 
         /// <summary>

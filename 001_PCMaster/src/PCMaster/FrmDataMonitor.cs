@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using LayeredSkin;
 
 
 namespace PCMaster
@@ -40,6 +39,39 @@ namespace PCMaster
             // ratios such as 1200/800 = 1.5 from being cut to an integer.
             x = this.Width;
             y = this.Height;                      
+            setTag(this);
+        }
+        /// <summary>
+        /// 地址选择：选中的板号作为通信目标地址
+        /// </summary>
+        private void cb_AddressSelect_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            FrmMain.Msg_BoardNum = cb_AddressSelect.SelectedIndex + 1;
+        }
+        /// <summary>
+        /// 窗体尺寸变化时按比例缩放控件
+        /// </summary>
+        private void FrmDataMonitor_Resize(object sender, EventArgs e)
+        {
+            if (flag && this.Height > 0)
+                setControls(this.Width / x, this.Height / y, this);
+        }
+        /// <summary>
+        /// 按setTag保存的原始尺寸缩放控件
+        /// </summary>
+        private void setControls(float newx, float newy, Control cons)
+        {
+            foreach (Control con in cons.Controls)
+            {
+                string[] mytag = con.Tag.ToString().Split(';');
+                con.Width = Convert.ToInt32(Convert.ToSingle(mytag[0]) * newx);
+                con.Height = Convert.ToInt32(Convert.ToSingle(mytag[1]) * newy);
+                con.Left = Convert.ToInt32(Convert.ToSingle(mytag[2]) * newx);
+                con.Top = Convert.ToInt32(Convert.ToSingle(mytag[3]) * newy);
+                con.Font = new Font(con.Font.Name, Convert.ToSingle(mytag[4]) * newy, con.Font.Style, con.Font.Unit);
+                if (con.Controls.Count > 0)
+                    setControls(newx, newy, con);
+            }
         }
         /// <summary>
         /// 自适应大小设置
