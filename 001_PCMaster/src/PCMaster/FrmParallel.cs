@@ -800,6 +800,15 @@ namespace PCMaster
             {
                 connValue = 20;
             }
+            // Show0x402Data and Show0x406Data clear a pack's count on each frame from it.
+            for (int i = 0; i < UpgradeProtrol.BoardMaxNumber; i++)
+            {
+                if (++FrmParallel.parallelConnTimeOut[i] >= connValue)
+                {
+                    FrmParallel.parallelConnTimeOut[i] = 0;
+                    SetParallelState(i + 1, false);
+                }
+            }
         }
         /// <summary>
         /// 从并联界面中获取某个模块是否在线。

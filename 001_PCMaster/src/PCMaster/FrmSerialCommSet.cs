@@ -17,14 +17,19 @@ namespace PCMaster
             FatherFrm = father;
             Serialport = new SerialUpgrade { FrmCommSet = this };
             m_CanCommSetFrm = new FrmCanCommSet(Serialport);
+            InitializeComponent();
+            InitSettings();
         }
 
         /// <summary>
-        /// Shows a baud rate that the upgrade switched to. The baud-rate box comes with this
-        /// form's controls (serial link issue); until then there is nothing to update.
+        /// Shows a baud rate that the upgrade switched to (called from the reader thread).
         /// </summary>
         public void updateCbSerialBaudRate(int baudRate)
         {
+            if (InvokeRequired)
+                BeginInvoke(new System.Action(() => cbSerialBaudRate.Text = baudRate.ToString()));
+            else
+                cbSerialBaudRate.Text = baudRate.ToString();
         }
     }
 }
