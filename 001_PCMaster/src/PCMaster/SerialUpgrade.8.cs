@@ -341,7 +341,7 @@ namespace PCMaster
                             m_RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177;
                             break;
                         case E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x122_ACK:
-                            Win32API.PostMessage(this.m_hwnd, 1186, 3, 0);
+                            Win32API.PostMessage(this.m_hwnd, 1185, 3, 0);
                             m_RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177;
                             break;
                         case E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x123_ACK:
