@@ -125,6 +125,7 @@ namespace PCMaster.Tests
             serial.RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177_ACK;
             serial.ProcessRcvMsg(Reply0x100(0x130, 3650, 0x133, 2, 0x138, 5840, 0x140, 29000, 0x145, 31500,
                 0x14A, 95, 0x15A, 300, 0x15D, 5, 0x164, 150));
+            serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_NULL;
             Label[] diffV = Field<Label[]>("lbls_DiffV");
             Pump(() => diffV[2].Text != "");
 
@@ -139,35 +140,41 @@ namespace PCMaster.Tests
             Assert.Equal("15", Field<Label[]>("lbls_LowSoc")[3].Text);
         }
 
-        /// <summary>Enters the write box and presses Write; the queued write goes out after the next reply.</summary>
-        private byte[] Write(string reg, string values, int frameLength)
+        /// <summary>
+        /// Enters the write box and presses Write; the queued write goes out after the next reply.
+        /// The polling stays stopped (SEARCH_ID_NULL) so that only the page's frames go out.
+        /// </summary>
+        private byte[] Write(string reg, string values)
         {
+            board.DiscardInBuffer();
             Field<TextBox>("txt_WriteReg").Text = reg;
             Field<TextBox>("txt_WriteValue").Text = values;
             Field<Button>("btn_Write").PerformClick();
             serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_NULL;
             serial.ProcessRcvMsg(new byte[8]);
-            return Receive(frameLength);
+            return Receive(8);
         }
 
         [Fact]
         public void WriteOfOneRegisterSendsFunction06AndItsEchoMarksTheRow()
         {
             Label row = Field<Label>("lbl_CellOV_OneValue");
-            byte[] sent = Write("130", "3650", 8);
+            byte[] sent = Write("130", "3650");
             Assert.Equal(new byte[] { 0x81, 0x06, 0x01, 0x30, 0x0E, 0x42 }, sent.Take(6));
             Assert.Equal(FileDialog.ToModbus(sent, 6), sent.Skip(6));
 
             serial.ProcessRcvMsg(sent);
+            serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_NULL;
             Pump(() => row.BackColor == Color.PaleGreen);
             Assert.Equal(Color.PaleGreen, row.BackColor);
             Form tip = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "提示");
             Assert.NotNull(tip);
             tip.Close();
 
-            sent = Write("130", "3650", 8);
+            sent = Write("130", "3650");
             sent[5] = 0x41;
             serial.ProcessRcvMsg(sent);
+            serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_NULL;
             Pump(() => row.BackColor == Color.LightSalmon);
             Assert.Equal(Color.LightSalmon, row.BackColor);
         }
