@@ -31,6 +31,8 @@ namespace PCMaster
             this.flp_Bottom = new FlowLayoutPanel();
             this.SuspendLayout();
             this.tlp_Param.ColumnCount = 9;
+            // An empty last row takes the free height.
+            this.tlp_Param.RowCount = 19;
             this.tlp_Param.Dock = DockStyle.Fill;
             this.tlp_Param.AutoScroll = true;
             this.tlp_Param.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
