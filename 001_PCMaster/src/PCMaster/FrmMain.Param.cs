@@ -20,15 +20,9 @@ namespace PCMaster
             FrmCommSet.Serialport.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_NULL;
         }
 
-        /// <summary>A tip window that does not block the page (it stays until closed).</summary>
-        public static class ZMessageBox
+        /// <summary>The tip box of the parameter page.</summary>
+        public class ZMessageBox : xDialog.MsgBox
         {
-            public static void ShowMessage(string caption, string text)
-            {
-                Form tip = new Form { Text = caption, Width = 360, Height = 140, StartPosition = FormStartPosition.CenterScreen, TopMost = true };
-                tip.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter });
-                tip.Show();
-            }
         }
     }
 }
