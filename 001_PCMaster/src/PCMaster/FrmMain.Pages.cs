@@ -18,7 +18,7 @@ namespace PCMaster
         private readonly Form[] pages = new Form[7];
         private readonly Panel pnlPages = new Panel { Dock = DockStyle.Fill };
         private readonly MenuStrip menu = new MenuStrip();
-        public ToolStripMenuItem mnuMonitor, mnuParallel, mnuParameter, mnuBms01, mnuBms02, mnuZh, mnuEn, mnuParallelMode;
+        public ToolStripMenuItem mnuMonitor, mnuParallel, mnuParameter;
         private readonly ToolStripStatusLabel lblLink = new ToolStripStatusLabel();
         private readonly ToolStripStatusLabel lblResult = new ToolStripStatusLabel();
         private readonly Timer tmrLink = new Timer { Interval = 100 };
@@ -35,13 +35,9 @@ namespace PCMaster
             serial.FrmUdpCommSet = new FrmUDPCommSet(this);
             serial.FrmBtCommSet = new FrmBluetoothCommSet(this);
             comm.DropDownItems.Add(T("串口", "Serial"), null, (s, e) => FrmCommSet.Show());
-            foreach (Form f in new Form[] { serial.FrmUdpCommSet, serial.FrmBtCommSet, FrmCommSet.m_CanCommSetFrm })
-            {
-                Form settings = f;
-                settings.FormClosing += HideOnClose;
-                comm.DropDownItems.Add(settings == serial.FrmBtCommSet ? T("蓝牙", "Bluetooth") : settings == serial.FrmUdpCommSet ? "UDP" : "CAN",
-                    null, (s, e) => settings.Show());
-            }
+            SettingsItem(comm, "UDP", serial.FrmUdpCommSet);
+            SettingsItem(comm, T("蓝牙", "Bluetooth"), serial.FrmBtCommSet);
+            SettingsItem(comm, "CAN", FrmCommSet.m_CanCommSetFrm);
 
             ToolStripMenuItem page = new ToolStripMenuItem(T("页面", "Page"));
             mnuMonitor = PageItem(page, T("实时监控", "Monitor"), (int)ePageIndex.ePageIndex_InitialPage);
@@ -50,12 +46,12 @@ namespace PCMaster
 
             ToolStripMenuItem set = new ToolStripMenuItem(T("设置", "Settings"));
             ToolStripMenuItem bms = new ToolStripMenuItem(T("BMS类型", "BMS type"));
-            mnuBms01 = Choice(bms, "BMS_TYPE_01", () => m_bmsType = BMS_TYPE_01);
-            mnuBms02 = Choice(bms, "BMS_TYPE_02", () => m_bmsType = BMS_TYPE_02);
+            ToolStripMenuItem mnuBms01 = Choice(bms, "BMS_TYPE_01", () => m_bmsType = BMS_TYPE_01);
+            ToolStripMenuItem mnuBms02 = Choice(bms, "BMS_TYPE_02", () => m_bmsType = BMS_TYPE_02);
             ToolStripMenuItem lang = new ToolStripMenuItem(T("语言", "Language"));
-            mnuZh = Choice(lang, "中文", () => m_lang = "zh-CN");
-            mnuEn = Choice(lang, "English", () => m_lang = "en-US");
-            mnuParallelMode = new ToolStripMenuItem(T("并机模式", "Parallel mode")) { CheckOnClick = true, Checked = parallel_mode };
+            ToolStripMenuItem mnuZh = Choice(lang, "中文", () => m_lang = "zh-CN");
+            ToolStripMenuItem mnuEn = Choice(lang, "English", () => m_lang = "en-US");
+            ToolStripMenuItem mnuParallelMode = new ToolStripMenuItem(T("并机模式", "Parallel mode")) { CheckOnClick = true, Checked = parallel_mode };
             mnuParallelMode.CheckedChanged += (s, e) => parallel_mode = mnuParallelMode.Checked;
             set.DropDownItems.AddRange(new ToolStripItem[] { bms, lang, mnuParallelMode });
             set.DropDownItems.Add(T("参数管理", "Parameter management"), null,
@@ -81,16 +77,21 @@ namespace PCMaster
 
             tmrLink.Tick += tmrLink_Tick;
             tmrLink.Start();
+            Disposed += (s, e) => tmrLink.Dispose();
         }
 
-        /// <summary>A settings form keeps its link and only hides when the user closes it.</summary>
-        private static void HideOnClose(object sender, FormClosingEventArgs e)
+        /// <summary>A settings form keeps its link: closing it only hides it.</summary>
+        private static void SettingsItem(ToolStripMenuItem parent, string text, Form settings)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            settings.FormClosing += (s, e) =>
             {
-                e.Cancel = true;
-                ((Form)sender).Hide();
-            }
+                if (e.CloseReason == CloseReason.UserClosing)
+                {
+                    e.Cancel = true;
+                    settings.Hide();
+                }
+            };
+            parent.DropDownItems.Add(text, null, (s, e) => settings.Show());
         }
 
         private static string T(string zh, string en) => m_lang == "en-US" ? en : zh;
