@@ -17,27 +17,12 @@ namespace PCMaster.Tests
 {
     /// <summary>
     /// The parameter page as the program joins it: the shared SerialUpgrade writes to one end of a
-    /// socat pty pair (the test is the board on the other end) and posts its results to a window
-    /// that hands them to the page.
+    /// socat pty pair (the test is the board on the other end) and posts its results to FrmMain,
+    /// which hands them to the page.
     /// </summary>
     public class ParameterTests : IDisposable
     {
-        /// <summary>Hands the posted messages to the page as FrmMain's WndProc does.</summary>
-        private sealed class Host : Form
-        {
-            public FrmParameter Page;
-
-            protected override void WndProc(ref Message m)
-            {
-                if (m.Msg == 0x5A9)
-                    Page.ShowModbus_0x100Data();
-                else if (!Page.ShowWriteResult(m.Msg, (int)m.WParam, (int)m.LParam))
-                    base.WndProc(ref m);
-            }
-        }
-
         private readonly FrmMain main = new FrmMain();
-        private readonly Host host = new Host();
         private readonly FrmParameter page;
         private readonly SerialUpgrade serial;
         private readonly Process socat;
@@ -50,12 +35,11 @@ namespace PCMaster.Tests
                 $"pty,raw,echo=0,link={link}a pty,raw,echo=0,link={link}b") { UseShellExecute = false });
             for (int i = 0; i < 100 && !(File.Exists(link + "a") && File.Exists(link + "b")); i++)
                 Thread.Sleep(50);
-            page = new FrmParameter(main) { TopLevel = false, Visible = true };
-            host.Page = page;
-            host.Controls.Add(page);
-            host.Show();
+            main.Show();
+            main.ShowPage((int)FrmMain.ePageIndex.ePageIndex_Setting);
+            page = main.Parameter;
             serial = main.FrmCommSet.Serialport;
-            serial.BandSerialPort(new SerialPort(), host.Handle);
+            serial.BandSerialPort(new SerialPort(), main.Handle);
             serial.OpenPort(link + "a", 38400, StopBits.One, Parity.None);
             board = new SerialPort(link + "b", 38400) { ReadTimeout = 3000 };
             board.Open();
@@ -71,7 +55,7 @@ namespace PCMaster.Tests
             serial.ClosePort();
             socat.Kill();
             socat.WaitForExit();
-            host.Dispose();
+            main.Dispose();
             FrmMain.CommStus = 0;
         }
 
