@@ -21,7 +21,8 @@ namespace BmsDevice
     public class BmsBoard
     {
         const int RequestOffset = 0x80, ReplyOffset = 0x50;
-        readonly Dictionary<int, ushort[]> boards = new Dictionary<int, ushort[]>();
+        /// <summary>Registers by board number; a board taken out stops answering (lock it to change it).</summary>
+        public readonly Dictionary<int, ushort[]> Boards = new Dictionary<int, ushort[]>();
         public string ImagePath;
         public int BaudRate = 38400;
         public int FrameLen = 256;
@@ -35,14 +36,14 @@ namespace BmsDevice
         public BmsBoard(IEnumerable<int> addresses, string regsFile)
         {
             foreach (int n in addresses)
-                boards[n] = new ushort[0x10000];
+                Boards[n] = new ushort[0x10000];
             if (regsFile == null) return;
             foreach (string line in File.ReadAllLines(regsFile))
             {
                 string[] kv = line.Split('#')[0].Split('=');
                 if (kv.Length != 2) continue;
                 int reg = ParseNumber(kv[0]);
-                foreach (ushort[] regs in boards.Values)
+                foreach (ushort[] regs in Boards.Values)
                     regs[reg] = (ushort)ParseNumber(kv[1]);
             }
         }
@@ -53,8 +54,6 @@ namespace BmsDevice
             return s.StartsWith("0x", StringComparison.OrdinalIgnoreCase)
                 ? int.Parse(s.Substring(2), NumberStyles.HexNumber) : int.Parse(s);
         }
-
-        public ushort[] Registers(int board) { return boards[board]; }
 
         public void Start(string serialName, int udpPort)
         {
@@ -128,11 +127,11 @@ namespace BmsDevice
         public byte[] Answer(byte[] req)
         {
             ushort[] regs;
-            if (!boards.TryGetValue(req[0] - RequestOffset, out regs)) return null;
             int reg = (req[2] << 8) | req[3], count = (req[4] << 8) | req[5];
             byte[] reply;
-            lock (this)
+            lock (Boards)
             {
+                if (!Boards.TryGetValue(req[0] - RequestOffset, out regs)) return null;
                 if (req[1] == 0x03)
                 {
                     reply = new byte[5 + 2 * count];

@@ -155,6 +155,8 @@ namespace PCMaster
             FrmCommSet.Serialport.ProcessSendMsg(FrmCommSet.m_CanCommSetFrm.m_canDev, CommStus);
             FrmCommSet.Serialport.ProcessUpgrade(udp, bt, serial);
             OffLine = CommStus == 0 || (CommStus == 1 && udp != 1 && bt != 1 && serial != 1);
+            if (!OffLine)
+                Parallel.AddOneConnTimeOutCnt();
             string link = CommStus == 2 ? "CAN" : udp == 1 ? "UDP" : bt == 1 ? T("蓝牙", "Bluetooth") : T("串口", "Serial");
             lblLink.Text = OffLine ? T("未连接", "Offline")
                 : link + (CommDataOk ? T(" 通讯正常", " data OK") : T(" 通讯异常", " no reply"));

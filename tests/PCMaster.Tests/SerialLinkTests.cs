@@ -1,0 +1,134 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BmsDevice;
+using Xunit;
+
+namespace PCMaster.Tests
+{
+    /// <summary>
+    /// The serial link end to end: socat's pty pair, the BMS stand-in (stubs/BmsDevice) on one end,
+    /// and PCMaster's serial settings form opening the other while FrmMain's link timer polls.
+    /// </summary>
+    public class SerialLinkTests : IDisposable
+    {
+        private readonly string link = Path.Combine(Path.GetTempPath(), "pcm-link-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        private readonly Process socat;
+        private readonly FrmMain main;
+        private BmsBoard board;
+
+        public SerialLinkTests()
+        {
+            socat = Process.Start(new ProcessStartInfo("socat",
+                $"pty,raw,echo=0,link={link}a pty,raw,echo=0,link={link}b") { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(link + "a") && File.Exists(link + "b")); i++)
+                Thread.Sleep(50);
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+            FrmMain.Msg_BoardNum = 1;
+            main = new FrmMain();
+            main.Show();
+        }
+
+        public void Dispose()
+        {
+            Field<Button>(main.FrmCommSet, "btnClose").PerformClick();
+            foreach (Form tip in Application.OpenForms.OfType<xDialog.MsgBox>().ToList())
+                tip.Close();
+            main.FrmCommSet.Hide();
+            main.Dispose();
+            FrmMain.parallel_mode = false;
+            board?.Stop();
+            socat.Kill();
+            socat.WaitForExit();
+            File.Delete(link + ".regs");
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static bool Pump(Func<bool> done, int seconds)
+        {
+            for (DateTime until = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < until; Thread.Sleep(5))
+                Application.DoEvents();
+            return done();
+        }
+
+        private void StartBoard(string regs, params int[] addresses)
+        {
+            File.WriteAllText(link + ".regs", regs);
+            board = new BmsBoard(addresses, link + ".regs");
+            board.Start(link + "b", 0);
+        }
+
+        /// <summary>Opens the port as the user does: the settings form, a port name, Open.</summary>
+        private void Open(string port)
+        {
+            FrmSerialCommSet settings = main.FrmCommSet;
+            settings.Show();
+            Field<ComboBox>(settings, "cbSerialPort").Text = port;
+            Field<Button>(settings, "btnOpen").PerformClick();
+        }
+
+        [Fact]
+        public void OpeningThePortPollsTheBoardAndTheMonitorShowsItsPack()
+        {
+            StartBoard("0x38=532\n0x39=30150 # current +15.0 A\n58=876\n", 1);
+            Open(link + "a");
+            Assert.Equal(1, FrmMain.CommStus);
+            Assert.Equal(1, main.GetCommStatus());
+
+            Label soc = Field<Label>(main.DataMonitor, "lbl_SOC");
+            Assert.True(Pump(() => soc.Text == 87.6f + "%", 10), "SOC shown: " + soc.Text);
+            Assert.Equal(53.2f + "V", Field<Label>(main.DataMonitor, "lbl_Voltage").Text);
+            Assert.Equal(15f + "A", Field<Label>(main.DataMonitor, "lbl_Current").Text);
+        }
+
+        [Fact]
+        public void AParameterWriteReachesTheBoardAndReadsBack()
+        {
+            StartBoard("0x130=3650\n", 1);
+            Open(link + "a");
+            main.mnuParameter.PerformClick();
+            Field<TextBox>(main.Parameter, "txt_WriteReg").Text = "130";
+            Field<TextBox>(main.Parameter, "txt_WriteValue").Text = "3600";
+            Field<Button>(main.Parameter, "btn_Write").PerformClick();
+
+            Label cellOv = Field<Label>(main.Parameter, "lbl_CellOV_OneValue");
+            Assert.True(Pump(() => cellOv.Text == "3600", 15), "read back: " + cellOv.Text);
+            Assert.Equal(3600, board.Boards[1][0x130]);
+        }
+
+        [Fact]
+        public void ParallelPageShowsTheAnsweringBoardsOnlineAndOneThatFallsSilentOffline()
+        {
+            StartBoard("", 1, 2, 3);
+            main.mnuParallelMode.PerformClick();
+            main.mnuParallel.PerformClick();
+            Open(link + "a");
+            Assert.True(Pump(() => main.Parallel.GetBoardNoState(1) && main.Parallel.GetBoardNoState(2) && main.Parallel.GetBoardNoState(3), 20));
+
+            lock (board.Boards)
+                board.Boards.Remove(3);
+            Label state3 = Field<Label>(main.Parallel, "lbl_pState3");
+            Assert.True(Pump(() => state3.Text == MultiLanguage.label_pStateOff, 45), "board 3: " + state3.Text);
+            Assert.True(main.Parallel.GetBoardNoState(1));
+            Assert.True(main.Parallel.GetBoardNoState(2));
+        }
+
+        [Fact]
+        public void APortThatDoesNotExistLeavesTheLinkClosedWithAMessage()
+        {
+            Open(link + "-missing");
+            Pump(() => false, 1);
+            Assert.Equal(0, FrmMain.CommStus);
+            Assert.Equal(0, main.GetCommStatus());
+            Assert.Contains(link + "-missing", Field<Label>(main.FrmCommSet, "lblStatus").Text);
+        }
+    }
+}
