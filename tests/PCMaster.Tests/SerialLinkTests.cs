@@ -108,7 +108,7 @@ namespace PCMaster.Tests
         public void ParallelPageShowsTheAnsweringBoardsOnlineAndOneThatFallsSilentOffline()
         {
             StartBoard("", 1, 2, 3);
-            main.mnuParallelMode.PerformClick();
+            FrmMain.parallel_mode = true;
             main.mnuParallel.PerformClick();
             Open(link + "a");
             Assert.True(Pump(() => main.Parallel.GetBoardNoState(1) && main.Parallel.GetBoardNoState(2) && main.Parallel.GetBoardNoState(3), 20));
