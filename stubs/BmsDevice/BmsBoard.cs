@@ -48,6 +48,8 @@ namespace BmsDevice
             }
         }
 
+        public ushort[] Registers(int board) { return Boards[board]; }
+
         static int ParseNumber(string s)
         {
             s = s.Trim();

@@ -101,7 +101,7 @@ namespace PCMaster.Tests
 
             Label cellOv = Field<Label>(main.Parameter, "lbl_CellOV_OneValue");
             Assert.True(Pump(() => cellOv.Text == "3600", 15), "read back: " + cellOv.Text);
-            Assert.Equal(3600, board.Boards[1][0x130]);
+            Assert.Equal(3600, board.Registers(1)[0x130]);
         }
 
         [Fact]
