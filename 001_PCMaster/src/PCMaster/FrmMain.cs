@@ -65,5 +65,6 @@ namespace PCMaster
         public void SetCommBtStatus(int status) { m_CommBtStatus = status; }
         /// <summary>1 while UDP is the transport.</summary>
         public int GetCommUdpStatus() { return m_CommUdpStatus; }
+        public void SetCommUdpStatus(int status) { m_CommUdpStatus = status; }
     }
 }

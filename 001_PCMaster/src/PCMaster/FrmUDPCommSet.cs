@@ -12,15 +12,7 @@ namespace PCMaster
         public FrmUDPCommSet(FrmMain father)
         {
             FatherFrm = father;
-        }
-
-        /// <summary>
-        /// Sends count bytes of buf from offset on the UDP link. Without an open link the write
-        /// fails and WriteSucessStatus says so.
-        /// </summary>
-        public void WriteDataAsync(byte[] buf, int offset, int count)
-        {
-            WriteSucessStatus = 0;
+            InitializeComponent();
         }
     }
 }
