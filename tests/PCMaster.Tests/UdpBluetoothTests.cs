@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -11,27 +12,33 @@ namespace PCMaster.Tests
 {
     /// <summary>
     /// PCMaster's UDP and Bluetooth links as the program runs them: the main window's timer polls
-    /// the stand-in board (stubs/BmsDevice) on a UDP port of 127.0.0.1.
+    /// the stand-in board (stubs/BmsDevice) on a UDP port of 127.0.0.1, directly or through the
+    /// Bluetooth host stand-in (stubs/Bluetooth), whose device list names that port.
     /// </summary>
     public class UdpBluetoothTests : IDisposable
     {
         private readonly int port = FreePort();
         private readonly BmsBoard board = new BmsBoard(new[] { 1 }, null);
         private readonly FrmMain main = new FrmMain();
+        private readonly string devices = Path.GetTempFileName();
 
         public UdpBluetoothTests()
         {
             FrmMain.Msg_BoardNum = 1;
             FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
             board.Start(null, port);
+            File.WriteAllText(devices, "BMS-BT-01 00:1A:7D:DA:71:13 " + port + "\n");
+            Environment.SetEnvironmentVariable("PCMASTER_BT_DEVICES", devices);
             main.Show();
         }
 
         public void Dispose()
         {
             main.FrmCommSet.Serialport.FrmUdpCommSet.Disconnect();
+            main.FrmCommSet.Serialport.FrmBtCommSet.Disconnect();
             board.Stop();
             main.Dispose();
+            File.Delete(devices);
         }
 
         private static int FreePort()
@@ -84,6 +91,37 @@ namespace PCMaster.Tests
             udp.Connect("127.0.0.1", FreePort());
             Assert.Equal(1, udp.WriteSucessStatus);
             PumpUntil(() => udp.WriteSucessStatus == 0);
+        }
+
+        [Fact]
+        public void PollingOverBluetoothFillsTheMonitor()
+        {
+            board.Registers(1)[56] = 512;
+            main.FrmCommSet.Serialport.FrmBtCommSet.Connect("BMS-BT-01");
+            Assert.Equal(2, main.BtConnectStatus);
+            Label voltage = Field<Label>(main.DataMonitor, "lbl_Voltage");
+            PumpUntil(() => voltage.Text == 51.2f + "V");
+        }
+
+        [Fact]
+        public void ADeviceThatIsNotThereLeavesBluetoothUnconnected()
+        {
+            FrmBluetoothCommSet bt = main.FrmCommSet.Serialport.FrmBtCommSet;
+            bt.Connect("BMS-BT-99");
+            Assert.Equal(0, main.BtConnectStatus);
+            Assert.Equal(0, main.GetCommBtStatus());
+            Assert.Contains("BMS-BT-99", Field<Label>(bt, "lblStatus").Text);
+        }
+
+        [Fact]
+        public void TheBluetoothVersionHoldsTheThreeBytesOfBlock0x200()
+        {
+            board.Registers(1)[0x20D] = 0x0001;
+            board.Registers(1)[0x20E] = 0x0203;
+            SerialUpgrade serial = main.FrmCommSet.Serialport;
+            serial.RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x200to0x250_ACK;
+            serial.ProcessRcvMsg(board.Answer(new byte[] { 0x81, 0x03, 0x02, 0x00, 0x00, 0x51, 0, 0 }));
+            Assert.Equal("01.02.03", SerialUpgrade.m_BTVersion);
         }
     }
 }

@@ -12,15 +12,8 @@ namespace PCMaster
         public FrmBluetoothCommSet(FrmMain father)
         {
             FatherFrm = father;
-        }
-
-        /// <summary>
-        /// Sends count bytes of buf from offset on the Bluetooth link. Without an open link the write
-        /// fails and WriteSucessStatus says so.
-        /// </summary>
-        public void WriteDataAsync(byte[] buf, int offset, int count)
-        {
-            WriteSucessStatus = 0;
+            InitializeComponent();
+            m_host.Received += Host_Received;
         }
     }
 }

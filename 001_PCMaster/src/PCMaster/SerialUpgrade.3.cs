@@ -129,7 +129,7 @@ namespace PCMaster
                 float fValue;
                 byte[] arrData = new byte[20];
                 byte[] arrDataMac = new byte[6];
-                byte[] arrDataVersion = new byte[4];
+                byte[] arrDataVersion = new byte[3];
                 ushort usValue;
 
                 for (int j = 0; j < 6; j++)
