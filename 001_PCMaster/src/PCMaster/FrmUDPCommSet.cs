@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace PCMaster
 {
-    /// <summary>UDP link settings and sender (completed by the UDP issue).</summary>
+    /// <summary>UDP link settings and sender.</summary>
     public partial class FrmUDPCommSet : Form
     {
         public FrmMain FatherFrm;
