@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace PCMaster
 {
-    /// <summary>UDP link settings and sender (completed by the UDP issue).</summary>
+    /// <summary>UDP link settings and sender.</summary>
     public partial class FrmUDPCommSet : Form
     {
         public FrmMain FatherFrm;
@@ -12,15 +12,7 @@ namespace PCMaster
         public FrmUDPCommSet(FrmMain father)
         {
             FatherFrm = father;
-        }
-
-        /// <summary>
-        /// Sends count bytes of buf from offset on the UDP link. Without an open link the write
-        /// fails and WriteSucessStatus says so.
-        /// </summary>
-        public void WriteDataAsync(byte[] buf, int offset, int count)
-        {
-            WriteSucessStatus = 0;
+            InitializeComponent();
         }
     }
 }
