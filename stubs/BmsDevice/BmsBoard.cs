@@ -5,7 +5,7 @@
 // upgrade commands 0x0F06/0x0F05/0x0F01/0x0F02/0x0F03 receive an image and write it to a file.
 // Registers start from a file of register=value lines (hex 0x.. or decimal) and keep what is written.
 //   mono BmsDevice.exe --serial /dev/ttyUSB9 [--baud 38400] [--udp 5020] [--regs regs.txt]
-//                      [--image out.bin] [--addresses 1,2]
+//                      [--image out.bin] [--addresses 1,2] [--can 5030]  (CAN: BmsCan.cs)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,7 +18,7 @@ using System.Threading;
 
 namespace BmsDevice
 {
-    public class BmsBoard
+    public partial class BmsBoard
     {
         const int RequestOffset = 0x80, ReplyOffset = 0x50;
         readonly Dictionary<int, ushort[]> boards = new Dictionary<int, ushort[]>();
@@ -76,6 +76,7 @@ namespace BmsDevice
         {
             running = false;
             if (udp != null) udp.Close();
+            if (can != null) can.Close();
             Thread.Sleep(20);
             if (port != null) port.Close();
         }
@@ -258,6 +259,7 @@ namespace BmsDevice
             if (opt.TryGetValue("--image", out v)) board.ImagePath = v;
             board.Start(opt.TryGetValue("--serial", out v) ? v : null,
                 opt.TryGetValue("--udp", out v) ? int.Parse(v) : 0);
+            if (opt.TryGetValue("--can", out v)) board.StartCan(int.Parse(v));
             Console.WriteLine("BMS stand-in running; Ctrl+C stops it.");
             Thread.Sleep(Timeout.Infinite);
         }

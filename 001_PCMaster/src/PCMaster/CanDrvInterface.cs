@@ -390,7 +390,7 @@ namespace PCMaster
             public CANMSG(UInt32 MsgID, byte DataLen, byte[] data)
             {
                 this.MsgID = MsgID;
-                this.DataLen = 8;
+                this.DataLen = DataLen;
                 Data = new byte[DataLen];
                 for (byte i = 0; i < DataLen; i++)
                 {

@@ -15,6 +15,8 @@ namespace PCMaster
         {
             m_serial = serial;
             m_canDev = new CanDrvInterface(this);
+            InitializeComponent();
+            InitSettings();
         }
 
         public string GetStrVer() { return m_serial.StrVer; }

@@ -76,10 +76,9 @@ namespace PCMaster
                                     m_RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_CAN_0x400;
                                     CanParallelBoardNum++;
                                     // The board number wraps to 1, not 0, so the values run from 1
-                                    // to BoardMaxNumber minus 1. Example: with a limit of 4, a
-                                    // board number of 3 that gets no answer goes to 4, hits the
-                                    // limit and restarts at 1. The cycle is 1, 2, 3, 1.
-                                    if (CanParallelBoardNum >= UpgradeProtrol.BoardMaxNumber)
+                                    // to BoardMaxNumber. Example: with a limit of 4 the cycle is
+                                    // 1, 2, 3, 4, 1.
+                                    if (CanParallelBoardNum > UpgradeProtrol.BoardMaxNumber)
                                     {
                                         CanParallelBoardNum = 1;
                                     }
