@@ -1,6 +1,6 @@
 // The CAN side of the stand-in BMS board (see BmsBoard.cs): the ControlCAN and PCAN driver
 // stand-ins carry each frame as a UDP datagram to 127.0.0.1:port (ID 4 bytes big-endian, length,
-// 8 data bytes); an empty datagram is the drivers' probe and gets an empty answer. Requests carry
+// 8 data bytes); a one-byte datagram is the drivers' probe and is echoed. Requests carry
 // the board in bits 8-15 of the id (the search 0x0400FF80 in data byte 0); answers have the id
 // (kind << 16) | 0x8000 | board. It answers the real-time search, the parameter reads of both
 // BMS types, the clock read and write, and the upgrade frames, from and into its registers.
@@ -42,8 +42,8 @@ namespace BmsDevice
                 try
                 {
                     byte[] f = can.Receive(ref from);
-                    if (f.Length == 0)
-                        can.Send(f, 0, from);
+                    if (f.Length == 1)
+                        can.Send(f, 1, from);
                     else if (f.Length == 13)
                         foreach (byte[] reply in AnswerCan((uint)((f[0] << 24) | (f[1] << 16) | (f[2] << 8) | f[3]), f.Skip(5).Take(f[4]).ToArray()))
                             can.Send(reply, reply.Length, from);

@@ -3,7 +3,7 @@
    CanDrvInterface makes. There is no bus: each CAN frame travels as one UDP datagram to the
    stand-in board on 127.0.0.1 (ID 4 bytes big-endian, DLC 1 byte, data 8 bytes).
    The port is CONTROLCAN_PORT (default 5030), or what VCI_SetReference sets (CHGDESIPANDPORT of
-   the Ethernet box). VCI_StartCAN probes with an empty datagram and fails when nothing answers. */
+   the Ethernet box). VCI_StartCAN probes with a one-byte datagram and fails when nothing echoes it. */
 #include <arpa/inet.h>
 #include <errno.h>
 #include <poll.h>
@@ -72,19 +72,19 @@ uint32_t VCI_InitCAN(uint32_t type, uint32_t index, uint32_t can, void *config)
     return device(index) >= 0 && fds[device(index)] >= 0;
 }
 
-/* The board answers an empty datagram with an empty one; no answer means no adapter behind. */
+/* The board echoes a one-byte probe; no answer means no adapter behind. */
 uint32_t VCI_StartCAN(uint32_t type, uint32_t index, uint32_t can)
 {
     int d = device(index);
-    char b[16];
+    char b[16] = { 0 };
     struct pollfd p;
     (void)type; (void)can;
     if (d < 0 || fds[d] < 0) return 0;
-    if (connect(fds[d], (struct sockaddr *)&dest[d], sizeof dest[d]) < 0 || send(fds[d], b, 0, 0) < 0)
+    if (connect(fds[d], (struct sockaddr *)&dest[d], sizeof dest[d]) < 0 || send(fds[d], b, 1, 0) < 0)
         return 0;
     p.fd = fds[d];
     p.events = POLLIN;
-    return poll(&p, 1, 500) == 1 && recv(fds[d], b, sizeof b, 0) == 0;
+    return poll(&p, 1, 500) == 1 && recv(fds[d], b, sizeof b, 0) == 1;
 }
 
 uint32_t VCI_Transmit(uint32_t type, uint32_t index, uint32_t can, const VCI_CAN_OBJ *objs, uint32_t len)

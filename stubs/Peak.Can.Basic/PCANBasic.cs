@@ -51,7 +51,7 @@ namespace Peak.Can.Basic
     {
         private static readonly Dictionary<ushort, UdpClient> channels = new Dictionary<ushort, UdpClient>();
 
-        /// <summary>Opens the channel; PCAN_ERROR_ILLHW when nothing answers the probe datagram.</summary>
+        /// <summary>Opens the channel; PCAN_ERROR_ILLHW when nothing echoes the one-byte probe.</summary>
         public static TPCANStatus Initialize(ushort channel, TPCANBaudrate btr0btr1)
         {
             UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
@@ -60,7 +60,7 @@ namespace Peak.Can.Basic
             udp.Client.ReceiveTimeout = 500;
             try
             {
-                udp.Send(new byte[0], 0);
+                udp.Send(new byte[1], 1);
                 IPEndPoint from = null;
                 udp.Receive(ref from);
             }
