@@ -644,9 +644,9 @@ namespace PCMaster
                         FrmMain.FileTransferIntervalTime = 0;
                     }
                     frameLen = (UInt16)Convert.ToUInt16((readBuf[11] << 8) + (readBuf[12]));
-                    // The shared upgrade frame buffer grows only when it is shorter than frameLen,
-                    // and then to frameLen + 14 bytes. For example, frameLen 256 gives 270.
-                    if (UpgradeProtrol.ModbusUpgradeBaseAry.Length < frameLen)
+                    // The shared upgrade frame buffer grows when it is shorter than a whole frame,
+                    // frameLen + 14 bytes. For example, frameLen 256 gives 270.
+                    if (UpgradeProtrol.ModbusUpgradeBaseAry.Length < frameLen + 14)
                         UpgradeProtrol.ModbusUpgradeBaseAry = new byte[frameLen + 14];
                     System.Threading.Thread.Sleep(100);
                     RecvF02TimeOutCnt = 0;
