@@ -69,7 +69,34 @@ namespace PCMaster
             btn_Start.Enabled = false;
             Serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_NULL;
             Serial.CurrentLineNo = 0;
-            Serial.UpgradeStep = FrmMain.UpgradeVersion == 1 ? E_UPGRADE_STEP.BIN_INQUIRE_UPGRADE_CMD : E_UPGRADE_STEP.BIN_INQUIRE_UPGRADE_SET_CMD;
+            // Over CAN, CanDrvInterface.CanUpgradeProc drives the steps from the inquiry on.
+            Serial.UpgradeStep = FrmMain.UpgradeVersion == 1 || FrmMain.CommStus == 2 ? E_UPGRADE_STEP.BIN_INQUIRE_UPGRADE_CMD : E_UPGRADE_STEP.BIN_INQUIRE_UPGRADE_SET_CMD;
+        }
+
+        /// <summary>
+        /// Shows one message of the CAN upgrade (UpgradeProtrol.USER_MSG); CanDrvInterface has
+        /// already left the upgrade when it reports an end.
+        /// </summary>
+        public void ShowCanUpgradeMsg(int msg, int wParam, int lParam)
+        {
+            UpgradeProtrol.USER_MSG m = (UpgradeProtrol.USER_MSG)msg;
+            switch (m)
+            {
+                case UpgradeProtrol.USER_MSG.MSG_BIN_INQUIRE_UPGRADE: lbl_Status.Text = "已发送升级查询"; break;
+                case UpgradeProtrol.USER_MSG.MSG_BIN_REQUEST_UPGRADE: lbl_Status.Text = "已发送升级请求"; break;
+                case UpgradeProtrol.USER_MSG.MSG_BIN_CAN_UPGRADING:
+                    progressBar.Value = Math.Max(0, Math.Min(100, wParam));
+                    lbl_Status.Text = "升级进度 " + progressBar.Value + "%";
+                    break;
+                case UpgradeProtrol.USER_MSG.MSG_BIN_CAN_UPGRD_SUCESS: lbl_Status.Text = "升级完成"; break;
+                case UpgradeProtrol.USER_MSG.MSG_BIN_INQUIRE_UPGRADE_ERR: lbl_Status.Text = "升级查询3次无应答, 升级中止"; break;
+                case UpgradeProtrol.USER_MSG.MSG_BIN_REQUEST_UPGRADE_ERR: lbl_Status.Text = "升级请求3次无应答, 升级中止"; break;
+                case UpgradeProtrol.USER_MSG.MSG_BIN_CAN_UPGRD_ERR:
+                    lbl_Status.Text = wParam == (int)UpgradeProtrol.UPGRADE_ERROR_CODE.ERROR_CAN_OFFLINE ? "通讯中断, 升级中止" : "升级失败";
+                    break;
+            }
+            btn_Start.Enabled = m != UpgradeProtrol.USER_MSG.MSG_BIN_INQUIRE_UPGRADE && m != UpgradeProtrol.USER_MSG.MSG_BIN_REQUEST_UPGRADE
+                && m != UpgradeProtrol.USER_MSG.MSG_BIN_CAN_UPGRADING;
         }
 
         /// <summary>
