@@ -11,9 +11,35 @@ using Xunit;
 
 namespace PCMaster.Tests
 {
-    /// <summary>PCMaster over CAN through the ControlCAN stand-in and the stand-in board's CAN side.</summary>
-    public class CanTests
+    /// <summary>
+    /// PCMaster over CAN as the program joins it: the main window's link timer polls through
+    /// CanDrvInterface and the ControlCAN stand-in (Ethernet box type) to the stand-in board's CAN side.
+    /// </summary>
+    public class CanTests : IDisposable
     {
+        private readonly int port = FreePort();
+        private readonly BmsBoard board = new BmsBoard(new[] { 1 }, null);
+        private readonly FrmMain main = new FrmMain();
+        private FrmCanCommSet Can { get { return main.FrmCommSet.m_CanCommSetFrm; } }
+
+        public CanTests()
+        {
+            FrmMain.CommStus = 0;
+            FrmMain.Msg_BoardNum = 1;
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+            main.Show();
+            Get<ComboBox>(Can, "cbCanType").SelectedIndex = (int)CanDrvInterface.CAN_BOX_ETH;
+            Get<TextBox>(Can, "txtEthPort").Text = port.ToString();
+        }
+
+        public void Dispose()
+        {
+            Can.CloseCan();
+            board.Stop();
+            main.Dispose();
+            FrmMain.CommStus = 0;
+        }
+
         static T Get<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
@@ -23,75 +49,81 @@ namespace PCMaster.Tests
                 return ((IPEndPoint)u.Client.LocalEndPoint).Port;
         }
 
-        /// <summary>The CAN settings form set to the Ethernet box at 127.0.0.1:port.</summary>
-        static FrmCanCommSet CanForm(SerialUpgrade serial, int port)
+        /// <summary>Runs the window (its link timer and the posted messages) until done or 10 s.</summary>
+        static void RunUntil(Func<bool> done)
         {
-            var form = new FrmCanCommSet(serial);
-            Get<ComboBox>(form, "cbCanType").SelectedIndex = (int)CanDrvInterface.CAN_BOX_ETH;
-            Get<TextBox>(form, "txtEthPort").Text = port.ToString();
-            return form;
-        }
-
-        static void WaitFor(Func<bool> done, int ms = 10000)
-        {
-            for (int t = 0; t < ms && !done(); t += 20)
+            for (int t = 0; t < 10000 && !done(); t += 10)
             {
                 Application.DoEvents();
-                Thread.Sleep(20);
+                Thread.Sleep(10);
             }
+        }
+
+        private void Open()
+        {
+            board.StartCan(port);
+            Assert.True(Can.OpenCan());
+            Assert.Equal(2, FrmMain.CommStus);
+        }
+
+        [Fact]
+        public void TheMonitorShowsTheBoardsVoltageCurrentAndSoc()
+        {
+            ushort[] regs = board.Registers(1);
+            regs[0x38] = 532;   // 53.2 V
+            regs[0x39] = 29850; // -15.0 A
+            regs[0x3A] = 875;   // 87.5 %
+            Open();
+            Label soc = Get<Label>(main.DataMonitor, "lbl_SOC");
+            RunUntil(() => soc.Text == 87.5f + "%");
+            Assert.Equal(87.5f + "%", soc.Text);
+            Assert.Equal(53.2f + "V", Get<Label>(main.DataMonitor, "lbl_Voltage").Text);
+            Assert.Equal(-15f + "A", Get<Label>(main.DataMonitor, "lbl_Current").Text);
+        }
+
+        [Fact]
+        public void AParameterReadFillsItsRow()
+        {
+            board.Registers(1)[0x130] = 3650; // cell over-voltage, level one
+            Open();
+            Label row = Get<Label>(main.Parameter, "lbl_CellOV_OneValue");
+            typeof(FrmParameter).GetMethod("btn_ReadCellOV_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
+            RunUntil(() => row.Text == "3650");
+            Assert.Equal("3650", row.Text);
+        }
+
+        [Fact]
+        public void AnUpgradeFromTheUpgradePageLeavesTheBoardHoldingTheImage()
+        {
+            string bin = Path.GetTempFileName(), held = Path.GetTempFileName();
+            byte[] image = Enumerable.Range(0, 700).Select(i => (byte)(i * 7)).ToArray();
+            File.WriteAllBytes(bin, image);
+            board.ImagePath = held;
+            Open();
+            FrmAndMore.isMasterUpgrade = true;
+            using (var page = new FrmUpgrade(main))
+            {
+                page.LoadBin(bin);
+                page.StartUpgrade();
+                RunUntil(() => main.FrmCommSet.Serialport.UpgradeStep == E_UPGRADE_STEP.UPGRADE_STEP_NULL);
+            }
+            byte[] got = File.ReadAllBytes(held);
+            File.Delete(bin);
+            File.Delete(held);
+            // the board keeps whole 256-byte blocks: the image, then zeros
+            Assert.Equal(768, got.Length);
+            Assert.Equal(image, got.Take(image.Length));
+            Assert.All(got.Skip(image.Length), b => Assert.Equal(0, b));
         }
 
         [Fact]
         public void AnAdapterWithNothingBehindItSaysSoAndLeavesTheLink()
         {
             FrmMain.CommStus = 1;
-            using (var form = CanForm(new SerialUpgrade(), FreePort()))
-            {
-                Assert.False(form.OpenCan());
-                Assert.Equal(1, FrmMain.CommStus);
-                Assert.Contains("CAN-ETH", Get<Label>(form, "lblStatus").Text);
-            }
-            FrmMain.CommStus = 0;
-        }
-
-        [Fact]
-        public void ACanUpgradeLeavesTheBoardHoldingTheImage()
-        {
-            int port = FreePort();
-            string image = Path.GetTempFileName();
-            var board = new BmsBoard(new[] { 1 }, null) { ImagePath = image };
-            board.StartCan(port);
-            var serial = new SerialUpgrade();
-            using (var form = CanForm(serial, port))
-            {
-                try
-                {
-                    Assert.True(form.OpenCan());
-                    byte[] bin = Enumerable.Range(0, 700).Select(i => (byte)(i * 7)).ToArray();
-                    UpgradeProtrol.m_binFileStream = bin;
-                    serial.FileLen = bin.Length;
-                    serial.FileDataLine = (bin.Length + 15) / 16;
-                    serial.CurrentLineNo = 0;
-                    FrmAndMore.isMasterUpgrade = true;
-                    serial.UpgradeStep = E_UPGRADE_STEP.BIN_INQUIRE_UPGRADE_CMD;
-                    for (int t = 0; t < 200 && serial.UpgradeStep != E_UPGRADE_STEP.UPGRADE_STEP_NULL; t++)
-                    {
-                        form.m_canDev.CanUpgradeProc(1);
-                        Thread.Sleep(20);
-                    }
-                    byte[] held = File.ReadAllBytes(image);
-                    // whole 256-byte blocks: the image, then zero padding
-                    Assert.Equal(768, held.Length);
-                    Assert.Equal(bin, held.Take(bin.Length));
-                    Assert.All(held.Skip(bin.Length), b => Assert.Equal(0, b));
-                }
-                finally
-                {
-                    form.CloseCan();
-                    board.Stop();
-                    File.Delete(image);
-                }
-            }
+            Assert.False(Can.OpenCan());
+            Assert.Equal(1, FrmMain.CommStus);
+            Assert.Equal("未找到CAN设备: CAN-ETH", Get<Label>(Can, "lblStatus").Text);
         }
     }
 }

@@ -154,7 +154,10 @@ namespace PCMaster
         {
             int udp = GetCommUdpStatus(), bt = GetCommBtStatus(), serial = GetCommStatus();
             FrmCommSet.Serialport.ProcessSendMsg(FrmCommSet.m_CanCommSetFrm.m_canDev, CommStus);
-            FrmCommSet.Serialport.ProcessUpgrade(udp, bt, serial);
+            if (CommStus == 2)
+                FrmCommSet.m_CanCommSetFrm.m_canDev.CanUpgradeProc(UpgradeBoardNum);
+            else
+                FrmCommSet.Serialport.ProcessUpgrade(udp, bt, serial);
             OffLine = CommStus == 0 || (CommStus == 1 && udp != 1 && bt != 1 && serial != 1);
             string link = CommStus == 2 ? "CAN" : udp == 1 ? "UDP" : bt == 1 ? T("蓝牙", "Bluetooth") : T("串口", "Serial");
             lblLink.Text = OffLine ? T("未连接", "Offline")
