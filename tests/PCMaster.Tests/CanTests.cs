@@ -38,6 +38,7 @@ namespace PCMaster.Tests
             board.Stop();
             main.Dispose();
             FrmMain.CommStus = 0;
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
         }
 
         static T Get<T>(object form, string name) =>
@@ -91,6 +92,19 @@ namespace PCMaster.Tests
                 .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
             RunUntil(() => row.Text == "3650");
             Assert.Equal("3650", row.Text);
+        }
+
+        [Fact]
+        public void AType02ReadFillsTheCellOfItsGroupAndChain()
+        {
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_02;
+            board.Registers(1)[0x13A] = 545; // pack over-voltage, level two restore: 54.5 V
+            Open();
+            Label cell = Get<Label>(main.Parameter, "lbl_SumOV_TwoRestoreValue");
+            typeof(FrmParameter).GetMethod("btn_ReadSumOV_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
+            RunUntil(() => cell.Text == 54.5f.ToString());
+            Assert.Equal(54.5f.ToString(), cell.Text);
         }
 
         [Fact]
