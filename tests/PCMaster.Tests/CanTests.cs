@@ -108,6 +108,22 @@ namespace PCMaster.Tests
         }
 
         [Fact]
+        public void AClockReadShowsTheBoardsClockAndSetsItWhenItIsOff()
+        {
+            ushort[] regs = board.Registers(1);
+            regs[0x123] = 20 << 8 | 1; // 2020-01-02 03:04:05
+            regs[0x124] = 2 << 8 | 3;
+            regs[0x125] = 4 << 8 | 5;
+            Open();
+            Label rtc = Get<Label>(main.Parameter, "lbl_RTC");
+            typeof(FrmParameter).GetMethod("btn_ReadRTC_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
+            RunUntil(() => rtc.Text != "" && regs[0x123] >> 8 != 20);
+            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5).ToString(), rtc.Text);
+            Assert.Equal(DateTime.Now.Year - 2000, regs[0x123] >> 8);
+        }
+
+        [Fact]
         public void AnUpgradeFromTheUpgradePageLeavesTheBoardHoldingTheImage()
         {
             string bin = Path.GetTempFileName(), held = Path.GetTempFileName();

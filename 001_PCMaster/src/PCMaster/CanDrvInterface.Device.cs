@@ -44,8 +44,9 @@ namespace PCMaster
             }
             else
             {
-                // 250 kbit/s (Timing0 0x01, Timing1 0x1C), all ids accepted.
-                VCI_INIT_CONFIG config = new VCI_INIT_CONFIG { AccMask = 0xFFFFFFFF, Filter = 1, Timing0 = 0x01, Timing1 = 0x1C };
+                // The bit timing of m_PcanBaudRateIndex's rate (100K, 125K, 250K, 500K, 1M), all ids accepted.
+                VCI_INIT_CONFIG config = new VCI_INIT_CONFIG { AccMask = 0xFFFFFFFF, Filter = 1,
+                    Timing0 = new byte[] { 0x04, 0x03, 0x01, 0x00, 0x00 }[m_PcanBaudRateIndex], Timing1 = (byte)(m_PcanBaudRateIndex == 4 ? 0x14 : 0x1C) };
                 ok = VCI_OpenDevice(DevType, 0, 0) == 1;
                 if (ok && canBoxSeclectType == CAN_BOX_ETH)
                 {

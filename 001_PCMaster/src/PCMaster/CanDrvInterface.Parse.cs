@@ -56,7 +56,14 @@ namespace PCMaster
                 Parse0x400(kind, board, d);
             else if (kind == 0x181B || kind == 0x161B)
             {
-                SerialUpgrade.m_Rtc = new DateTime(2000 + d[0], d[1], d[2], d[3], d[4], d[5]);
+                // As in the Modbus decoder, a date that doesn't parse leaves m_Rtc as it was.
+                try
+                {
+                    SerialUpgrade.m_Rtc = new DateTime(2000 + d[0], d[1], d[2], d[3], d[4], d[5]);
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                }
                 Post(0x5A9, 0, board);
             }
             else if (kind >= 0x18B0 && kind <= 0x18F1)
