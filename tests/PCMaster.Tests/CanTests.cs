@@ -124,6 +124,34 @@ namespace PCMaster.Tests
         }
 
         [Fact]
+        public void ParallelPollingOverCanReachesTheLastBoard()
+        {
+            int max = UpgradeProtrol.BoardMaxNumber, lastPort = FreePort();
+            var last = new BmsBoard(new[] { 3 }, null);
+            last.Registers(3)[0x38] = 515; // 51.5 V
+            last.StartCan(lastPort);
+            Get<TextBox>(Can, "txtEthPort").Text = lastPort.ToString();
+            try
+            {
+                // boards 1 and 2 are silent, so the search moves on to board 3
+                UpgradeProtrol.BoardMaxNumber = 3;
+                FrmMain.m_bmsType = FrmMain.BMS_TYPE_02;
+                FrmMain.parallel_mode = true;
+                main.ShowPage(1);
+                Assert.True(Can.OpenCan());
+                RunUntil(() => UpgradeProtrol.m_s402Data[2].sum_volt == 51.5f);
+                Assert.Equal(51.5f, UpgradeProtrol.m_s402Data[2].sum_volt);
+            }
+            finally
+            {
+                UpgradeProtrol.BoardMaxNumber = max;
+                FrmMain.parallel_mode = false;
+                main.ShowPage(0);
+                last.Stop();
+            }
+        }
+
+        [Fact]
         public void AnUpgradeFromTheUpgradePageLeavesTheBoardHoldingTheImage()
         {
             string bin = Path.GetTempFileName(), held = Path.GetTempFileName();
