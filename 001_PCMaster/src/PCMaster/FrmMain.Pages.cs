@@ -13,12 +13,13 @@ namespace PCMaster
         public FrmDataMonitor DataMonitor;
         public FrmParallel Parallel;
         public FrmParameter Parameter;
+        public FrmUpgrade Upgrade;
 
         /// <summary>Pages by page number (CurrentPage); a later issue hosts the Self and upgrade pages.</summary>
         private readonly Form[] pages = new Form[7];
         private readonly Panel pnlPages = new Panel { Dock = DockStyle.Fill };
         private readonly MenuStrip menu = new MenuStrip();
-        public ToolStripMenuItem mnuMonitor, mnuParallel, mnuParameter;
+        public ToolStripMenuItem mnuMonitor, mnuParallel, mnuParameter, mnuUpgrade;
         private readonly ToolStripStatusLabel lblLink = new ToolStripStatusLabel();
         private readonly ToolStripStatusLabel lblResult = new ToolStripStatusLabel();
         private readonly Timer tmrLink = new Timer { Interval = 100 };
@@ -43,6 +44,7 @@ namespace PCMaster
             mnuMonitor = PageItem(page, T("实时监控", "Monitor"), (int)ePageIndex.ePageIndex_InitialPage);
             mnuParallel = PageItem(page, T("并机", "Parallel"), 1);
             mnuParameter = PageItem(page, T("参数设置", "Parameters"), (int)ePageIndex.ePageIndex_Setting);
+            mnuUpgrade = PageItem(page, T("升级", "Upgrade"), (int)ePageIndex.ePageIndex_Upgrade);
 
             ToolStripMenuItem set = new ToolStripMenuItem(T("设置", "Settings"));
             ToolStripMenuItem bms = new ToolStripMenuItem(T("BMS类型", "BMS type"));
@@ -73,6 +75,7 @@ namespace PCMaster
             DataMonitor = (FrmDataMonitor)Host(new FrmDataMonitor(), (int)ePageIndex.ePageIndex_InitialPage);
             Parallel = (FrmParallel)Host(new FrmParallel(), 1);
             Parameter = (FrmParameter)Host(new FrmParameter(this), (int)ePageIndex.ePageIndex_Setting);
+            Upgrade = (FrmUpgrade)Host(new FrmUpgrade(this), (int)ePageIndex.ePageIndex_Upgrade);
             ShowPage((int)ePageIndex.ePageIndex_InitialPage);
 
             tmrLink.Tick += tmrLink_Tick;
@@ -191,6 +194,11 @@ namespace PCMaster
             else if (msg == 0x46B) DataMonitor.Show0x46BData();
             else if (msg == 0x5A9) Parameter.ShowModbus_0x100Data();
             else if (msg == 0x5AA) Parameter.ShowModbus_0x178Data();
+            else if (msg >= 1424 && msg <= 1446)
+            {
+                Upgrade.ShowUpgradeMsg(msg, w, l);
+                return true;
+            }
             else if (IsWriteResult(msg))
             {
                 Parameter.ShowWriteResult(msg, w, l);

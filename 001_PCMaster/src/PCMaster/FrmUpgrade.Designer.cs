@@ -12,8 +12,8 @@ namespace PCMaster
         private Label label_Board;
         private NumericUpDown nud_Board;
         private Button btn_Start;
-        private ProgressBar progressBar;
-        private Label lbl_Status;
+        public ProgressBar progressBar;
+        public Label lbl_Status;
 
         private void InitializeComponent()
         {
@@ -30,26 +30,22 @@ namespace PCMaster
             this.SuspendLayout();
             this.btn_File.Location = new Point(40, 40);
             this.btn_File.Size = new Size(140, 32);
-            this.btn_File.Text = "选择文件";
             this.btn_File.Click += new System.EventHandler(this.btn_File_Click);
             this.lbl_File.Location = new Point(200, 46);
             this.lbl_File.Size = new Size(700, 24);
             this.btn_Target.Location = new Point(40, 90);
             this.btn_Target.Size = new Size(140, 32);
-            this.btn_Target.Text = "升级对象";
             this.btn_Target.Click += new System.EventHandler(this.btn_Target_Click);
             this.lbl_Target.Location = new Point(200, 96);
             this.lbl_Target.Size = new Size(300, 24);
             this.label_Board.Location = new Point(40, 146);
             this.label_Board.Size = new Size(140, 24);
-            this.label_Board.Text = "板号";
             this.nud_Board.Location = new Point(200, 142);
             this.nud_Board.Size = new Size(80, 28);
             this.nud_Board.Minimum = 1;
             this.nud_Board.Maximum = UpgradeProtrol.BoardMaxNumber;
             this.btn_Start.Location = new Point(40, 190);
             this.btn_Start.Size = new Size(140, 32);
-            this.btn_Start.Text = "开始升级";
             this.btn_Start.Click += new System.EventHandler(this.btn_Start_Click);
             this.progressBar.Location = new Point(40, 250);
             this.progressBar.Size = new Size(860, 28);

@@ -18,8 +18,14 @@ namespace PCMaster
         {
             m_FatherFrm = father;
             InitializeComponent();
+            btn_File.Text = T("选择文件", "Choose file");
+            btn_Target.Text = T("升级对象", "Target");
+            label_Board.Text = T("板号", "Board");
+            btn_Start.Text = T("开始升级", "Start");
             ShowTarget();
         }
+
+        private static string T(string zh, string en) => FrmMain.m_lang == "en-US" ? en : zh;
 
         /// <summary>
         /// Reads the image into UpgradeProtrol.m_binFileStream and fills what the frames carry:
@@ -61,7 +67,12 @@ namespace PCMaster
         {
             if (string.IsNullOrEmpty(Serial.strFilePath))
             {
-                lbl_Status.Text = "请先选择升级文件";
+                lbl_Status.Text = T("请先选择升级文件", "Choose an upgrade file first");
+                return;
+            }
+            if (FrmMain.OffLine)
+            {
+                lbl_Status.Text = T("未连接", "Offline");
                 return;
             }
             FrmMain.UpgradeBoardNum = (int)nud_Board.Value;
@@ -82,40 +93,40 @@ namespace PCMaster
             string text = "";
             switch (msg)
             {
-                case 1424: text = "已发送升级设置查询"; break;
+                case 1424: text = T("已发送升级设置查询", "Upgrade settings inquiry sent"); break;
                 case 1425:
                     if (wParam == 0xA5 && lParam == 0x0C)
-                        text = "设备不支持该加密算法";
+                        text = T("设备不支持该加密算法", "The board does not support this encryption");
                     else if (wParam == 0x55)
-                        text = "设备准备升级, 每帧 " + Serial.FrameLen + " 字节";
+                        text = T("设备准备升级, 每帧字节数 ", "The board is ready, bytes per frame ") + Serial.FrameLen;
                     else if (wParam == 0xAA)
-                        text = "设备要求先发送升级请求";
+                        text = T("设备要求先发送升级请求", "The board asks for the upgrade request first");
                     else
-                        text = "设备拒绝升级: 0x" + wParam.ToString("X2");
+                        text = T("设备拒绝升级: 0x", "The board refused: 0x") + wParam.ToString("X2");
                     end = wParam != 0x55 && wParam != 0xAA;
                     break;
-                case 1426: text = "升级设置查询3次无应答, 升级中止"; end = true; break;
-                case 1427: text = "已发送升级查询"; break;
-                case 1428: text = "升级查询应答: 0x" + wParam.ToString("X2"); break;
-                case 1429: text = "升级查询3次无应答, 升级中止"; end = true; break;
-                case 1440: text = "已发送升级请求"; break;
-                case 1441: text = "升级请求应答: 0x" + wParam.ToString("X2") + " 0x" + lParam.ToString("X2"); break;
-                case 1442: text = "升级请求3次无应答, 升级中止"; end = true; break;
+                case 1426: text = T("升级设置查询3次无应答, 升级中止", "No reply to the settings inquiry after 3 tries, upgrade stopped"); end = true; break;
+                case 1427: text = T("已发送升级查询", "Upgrade inquiry sent"); break;
+                case 1428: text = T("升级查询应答: 0x", "Inquiry reply: 0x") + wParam.ToString("X2"); break;
+                case 1429: text = T("升级查询3次无应答, 升级中止", "No reply to the inquiry after 3 tries, upgrade stopped"); end = true; break;
+                case 1440: text = T("已发送升级请求", "Upgrade request sent"); break;
+                case 1441: text = T("升级请求应答: 0x", "Request reply: 0x") + wParam.ToString("X2") + " 0x" + lParam.ToString("X2"); break;
+                case 1442: text = T("升级请求3次无应答, 升级中止", "No reply to the request after 3 tries, upgrade stopped"); end = true; break;
                 case 1443:
                     progressBar.Value = Math.Max(0, Math.Min(100, wParam));
-                    text = "升级进度 " + progressBar.Value + "%";
+                    text = T("升级进度 ", "Progress ") + progressBar.Value + "%";
                     break;
                 case 1444:
                     end = wParam == 85 && lParam == 11;
-                    text = end ? "通讯中断, 升级中止" : "重发第 " + lParam + " 帧";
+                    text = end ? T("通讯中断, 升级中止", "Link lost, upgrade stopped") : T("重发帧 ", "Resending frame ") + lParam;
                     break;
                 case 1445:
                     end = wParam == 85 && lParam == 11;
-                    text = end ? "结束命令无应答, 升级中止" : "已发送结束命令";
+                    text = end ? T("结束命令无应答, 升级中止", "No reply to the finish command, upgrade stopped") : T("已发送结束命令", "Finish command sent");
                     break;
                 case 1446:
                     end = true;
-                    text = wParam == 85 && lParam == 11 ? "发送失败, 升级中止" : "升级完成";
+                    text = wParam == 85 && lParam == 11 ? T("发送失败, 升级中止", "Sending failed, upgrade stopped") : T("升级完成", "Upgrade done");
                     break;
             }
             lbl_Status.Text = text;
@@ -128,7 +139,7 @@ namespace PCMaster
 
         private void ShowTarget()
         {
-            lbl_Target.Text = FrmAndMore.isMasterUpgrade ? "主板" : "从机类型 " + FrmAndMore.iSlaveTypeIndex;
+            lbl_Target.Text = FrmAndMore.isMasterUpgrade ? T("主机", "Master") : T("从机类型 ", "Slave type ") + FrmAndMore.iSlaveTypeIndex;
         }
 
         private void btn_File_Click(object sender, EventArgs e)
