@@ -27,6 +27,7 @@ namespace PCMaster.Tests
             FrmMain.CommStus = 0;
             FrmMain.Msg_BoardNum = 1;
             FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+            FrmMain.m_lang = "zh-CN";
             main.Show();
             Get<ComboBox>(Can, "cbCanType").SelectedIndex = (int)CanDrvInterface.CAN_BOX_ETH;
             Get<TextBox>(Can, "txtEthPort").Text = port.ToString();
@@ -160,12 +161,12 @@ namespace PCMaster.Tests
             board.ImagePath = held;
             Open();
             FrmAndMore.isMasterUpgrade = true;
-            using (var page = new FrmUpgrade(main))
-            {
-                page.LoadBin(bin);
-                page.StartUpgrade();
-                RunUntil(() => main.FrmCommSet.Serialport.UpgradeStep == E_UPGRADE_STEP.UPGRADE_STEP_NULL);
-            }
+            main.mnuUpgrade.PerformClick();
+            RunUntil(() => !FrmMain.OffLine);
+            main.Upgrade.LoadBin(bin);
+            main.Upgrade.StartUpgrade();
+            RunUntil(() => main.FrmCommSet.Serialport.UpgradeStep == E_UPGRADE_STEP.UPGRADE_STEP_NULL && main.Upgrade.lbl_Status.Text == "升级完成");
+            Assert.Equal("升级完成", main.Upgrade.lbl_Status.Text);
             byte[] got = File.ReadAllBytes(held);
             File.Delete(bin);
             File.Delete(held);
