@@ -1,0 +1,188 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BmsDevice;
+using Xunit;
+
+namespace PCMaster.Tests
+{
+    /// <summary>
+    /// PCMaster over CAN as the program joins it: the main window's link timer polls through
+    /// CanDrvInterface and the ControlCAN stand-in (Ethernet box type) to the stand-in board's CAN side.
+    /// </summary>
+    public class CanTests : IDisposable
+    {
+        private readonly int port = FreePort();
+        private readonly BmsBoard board = new BmsBoard(new[] { 1 }, null);
+        private readonly FrmMain main = new FrmMain();
+        private FrmCanCommSet Can { get { return main.FrmCommSet.m_CanCommSetFrm; } }
+
+        public CanTests()
+        {
+            FrmMain.CommStus = 0;
+            FrmMain.Msg_BoardNum = 1;
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+            FrmMain.m_lang = "zh-CN";
+            main.Show();
+            Get<ComboBox>(Can, "cbCanType").SelectedIndex = (int)CanDrvInterface.CAN_BOX_ETH;
+            Get<TextBox>(Can, "txtEthPort").Text = port.ToString();
+        }
+
+        public void Dispose()
+        {
+            Can.CloseCan();
+            board.Stop();
+            main.Dispose();
+            FrmMain.CommStus = 0;
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+        }
+
+        static T Get<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        static int FreePort()
+        {
+            using (var u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                return ((IPEndPoint)u.Client.LocalEndPoint).Port;
+        }
+
+        /// <summary>Runs the window (its link timer and the posted messages) until done or 10 s.</summary>
+        static void RunUntil(Func<bool> done)
+        {
+            for (int t = 0; t < 10000 && !done(); t += 10)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private void Open()
+        {
+            board.StartCan(port);
+            Assert.True(Can.OpenCan());
+            Assert.Equal(2, FrmMain.CommStus);
+        }
+
+        [Fact]
+        public void TheMonitorShowsTheBoardsVoltageCurrentAndSoc()
+        {
+            ushort[] regs = board.Registers(1);
+            regs[0x38] = 532;   // 53.2 V
+            regs[0x39] = 29850; // -15.0 A
+            regs[0x3A] = 875;   // 87.5 %
+            Open();
+            Label soc = Get<Label>(main.DataMonitor, "lbl_SOC");
+            RunUntil(() => soc.Text == 87.5f + "%");
+            Assert.Equal(87.5f + "%", soc.Text);
+            Assert.Equal(53.2f + "V", Get<Label>(main.DataMonitor, "lbl_Voltage").Text);
+            Assert.Equal(-15f + "A", Get<Label>(main.DataMonitor, "lbl_Current").Text);
+        }
+
+        [Fact]
+        public void AParameterReadFillsItsRow()
+        {
+            board.Registers(1)[0x130] = 3650; // cell over-voltage, level one
+            Open();
+            Label row = Get<Label>(main.Parameter, "lbl_CellOV_OneValue");
+            typeof(FrmParameter).GetMethod("btn_ReadCellOV_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
+            RunUntil(() => row.Text == "3650");
+            Assert.Equal("3650", row.Text);
+        }
+
+        [Fact]
+        public void AType02ReadFillsTheCellOfItsGroupAndChain()
+        {
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_02;
+            board.Registers(1)[0x13A] = 545; // pack over-voltage, level two restore: 54.5 V
+            Open();
+            Label cell = Get<Label>(main.Parameter, "lbl_SumOV_TwoRestoreValue");
+            typeof(FrmParameter).GetMethod("btn_ReadSumOV_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
+            RunUntil(() => cell.Text == 54.5f.ToString());
+            Assert.Equal(54.5f.ToString(), cell.Text);
+        }
+
+        [Fact]
+        public void AClockReadShowsTheBoardsClockAndSetsItWhenItIsOff()
+        {
+            ushort[] regs = board.Registers(1);
+            regs[0x123] = 20 << 8 | 1; // 2020-01-02 03:04:05
+            regs[0x124] = 2 << 8 | 3;
+            regs[0x125] = 4 << 8 | 5;
+            Open();
+            Label rtc = Get<Label>(main.Parameter, "lbl_RTC");
+            typeof(FrmParameter).GetMethod("btn_ReadRTC_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
+            RunUntil(() => rtc.Text != "" && regs[0x123] >> 8 != 20);
+            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5).ToString(), rtc.Text);
+            Assert.Equal(DateTime.Now.Year - 2000, regs[0x123] >> 8);
+        }
+
+        [Fact]
+        public void ParallelPollingOverCanReachesTheLastBoard()
+        {
+            int max = UpgradeProtrol.BoardMaxNumber, lastPort = FreePort();
+            var last = new BmsBoard(new[] { 3 }, null);
+            last.Registers(3)[0x38] = 515; // 51.5 V
+            last.StartCan(lastPort);
+            Get<TextBox>(Can, "txtEthPort").Text = lastPort.ToString();
+            try
+            {
+                // boards 1 and 2 are silent, so the search moves on to board 3
+                UpgradeProtrol.BoardMaxNumber = 3;
+                FrmMain.m_bmsType = FrmMain.BMS_TYPE_02;
+                FrmMain.parallel_mode = true;
+                main.ShowPage(1);
+                Assert.True(Can.OpenCan());
+                RunUntil(() => UpgradeProtrol.m_s402Data[2].sum_volt == 51.5f);
+                Assert.Equal(51.5f, UpgradeProtrol.m_s402Data[2].sum_volt);
+            }
+            finally
+            {
+                UpgradeProtrol.BoardMaxNumber = max;
+                FrmMain.parallel_mode = false;
+                main.ShowPage(0);
+                last.Stop();
+            }
+        }
+
+        [Fact]
+        public void AnUpgradeFromTheUpgradePageLeavesTheBoardHoldingTheImage()
+        {
+            string bin = Path.GetTempFileName(), held = Path.GetTempFileName();
+            byte[] image = Enumerable.Range(0, 700).Select(i => (byte)(i * 7)).ToArray();
+            File.WriteAllBytes(bin, image);
+            board.ImagePath = held;
+            Open();
+            FrmAndMore.isMasterUpgrade = true;
+            main.mnuUpgrade.PerformClick();
+            RunUntil(() => !FrmMain.OffLine);
+            main.Upgrade.LoadBin(bin);
+            main.Upgrade.StartUpgrade();
+            RunUntil(() => main.FrmCommSet.Serialport.UpgradeStep == E_UPGRADE_STEP.UPGRADE_STEP_NULL && main.Upgrade.lbl_Status.Text == "升级完成");
+            Assert.Equal("升级完成", main.Upgrade.lbl_Status.Text);
+            byte[] got = File.ReadAllBytes(held);
+            File.Delete(bin);
+            File.Delete(held);
+            // the board keeps whole 256-byte blocks: the image, then zeros
+            Assert.Equal(768, got.Length);
+            Assert.Equal(image, got.Take(image.Length));
+            Assert.All(got.Skip(image.Length), b => Assert.Equal(0, b));
+        }
+
+        [Fact]
+        public void AnAdapterWithNothingBehindItSaysSoAndLeavesTheLink()
+        {
+            FrmMain.CommStus = 1;
+            Assert.False(Can.OpenCan());
+            Assert.Equal(1, FrmMain.CommStus);
+            Assert.Equal("未找到CAN设备: CAN-ETH", Get<Label>(Can, "lblStatus").Text);
+        }
+    }
+}
