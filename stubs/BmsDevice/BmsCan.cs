@@ -75,7 +75,7 @@ namespace BmsDevice
             var r = new List<byte[]>();
             int kind = (int)(id >> 16), board = kind == 0x400 ? d[0] : (int)(id >> 8) & 0xFF;
             ushort[] regs;
-            if (!boards.TryGetValue(board, out regs)) return r;
+            if (!Boards.TryGetValue(board, out regs)) return r;
             lock (this)
             {
                 if (kind == 0x400)
