@@ -1,8 +1,9 @@
 // Stand-in for the BMS board that PCMaster talks to (a device, not a rebuild of its firmware).
 // It answers Modbus RTU on a serial line and on UDP 127.0.0.1:port for several board numbers:
 // a request to slave 0x80+n is answered from 0x50+n, as SerialUpgrade's checkers read the replies.
-// 0x03 reads its registers, 0x06 and 0x10 (frames without a byte count) store and echo, and the
-// upgrade commands 0x0F06/0x0F05/0x0F01/0x0F02/0x0F03 receive an image and write it to a file.
+// 0x03 reads its registers (and the fault records kept in them, see FaultRecord), 0x06 and 0x10
+// (frames without a byte count) store and echo, and the upgrade commands
+// 0x0F06/0x0F05/0x0F01/0x0F02/0x0F03 receive an image and write it to a file.
 // Registers start from a file of register=value lines (hex 0x.. or decimal) and keep what is written.
 //   mono BmsDevice.exe --serial /dev/ttyUSB9 [--baud 38400] [--udp 5020] [--regs regs.txt]
 //                      [--image out.bin] [--addresses 1,2]
@@ -133,7 +134,9 @@ namespace BmsDevice
             byte[] reply;
             lock (this)
             {
-                if (req[1] == 0x03)
+                if (req[1] == 0x03 && count == 1 && reg >= FaultSelect && reg < FaultSelect + FaultWords)
+                    reply = FaultRecord(regs);
+                else if (req[1] == 0x03)
                 {
                     reply = new byte[5 + 2 * count];
                     reply[2] = (byte)(2 * count);
@@ -167,6 +170,30 @@ namespace BmsDevice
             reply[reply.Length - 2] = (byte)crc;
             reply[reply.Length - 1] = (byte)(crc >> 8);
             return reply;
+        }
+
+        // Fault records: a write of n to 0x3000 selects record n (1-based), and a one-register read
+        // at 0x3000.. answers it in 0x85 bytes: n, the number of records held, a spare byte, the
+        // record's first 127 bytes, and the low byte of their sum. Record n is kept in the 64
+        // registers from 0x3000 + 64 * n; the records held are those up to the first empty one.
+        const int FaultSelect = 0x3000, FaultWords = 64;
+
+        byte[] FaultRecord(ushort[] regs)
+        {
+            int n = regs[FaultSelect], held = 0;
+            while (regs.Skip(FaultSelect + FaultWords * (held + 1)).Take(FaultWords).Any(w => w != 0))
+                held++;
+            byte[] r = new byte[5 + 0x85];
+            r[2] = 0x85;
+            r[3] = (byte)(n >> 8); r[4] = (byte)n;
+            r[5] = (byte)(held >> 8); r[6] = (byte)held;
+            for (int i = 0; i < 127; i++)
+            {
+                ushort w = n <= held ? regs[FaultSelect + FaultWords * n + i / 2] : (ushort)0;
+                r[8 + i] = (byte)(i % 2 == 0 ? w >> 8 : w);
+                r[135] += r[8 + i];
+            }
+            return r;
         }
 
         // Upgrade commands: registers 0x0F01..0x0F06, status words in bytes 4-5 of the reply.

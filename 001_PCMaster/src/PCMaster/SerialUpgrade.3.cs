@@ -265,6 +265,7 @@ namespace PCMaster
                 int resCount = (ushort)((UpgradeProtrol.ModbusReadBaseAry[4] << 8) + UpgradeProtrol.ModbusReadBaseAry[5]);//响应数量
                 if (readBuf[2] / 2 == resCount)//响应长度/2=响应数量
                 {
+                    flag = 1;
                     int ReadAddr = (readBuf[0] + 48) - UpgradeProtrol.ModbusAddrOffset;//响应地址+48-从起始地址
 
                     // The 22 registers are 21 charge points in 5% steps from 0 to 100, then one
@@ -520,7 +521,7 @@ namespace PCMaster
                             m_strBroadcastLanguages = 1;
                     }
                     // This is posted for every read reply whose count matched, whichever block was
-                    // decoded, and flag is still 0 here. Polling then falls back to 0x100..0x177.
+                    // decoded, with flag 1. Polling then falls back to 0x100..0x177.
                     Win32API.PostMessage(m_hwnd, mapCanId, flag, 0);//0表示失败，1表示成功
                     m_RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177;
                 }
