@@ -10,9 +10,6 @@ using System.Windows.Forms;
 using FileDialog = PCMaster.Common.FileDialog;
 using Xunit;
 
-// The forms and the protocol code share static state (FrmMain's link settings, the frame buffers).
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace PCMaster.Tests
 {
     /// <summary>

@@ -13,8 +13,9 @@ namespace PCMaster
         public FrmDataMonitor DataMonitor;
         public FrmParallel Parallel;
         public FrmParameter Parameter;
+        public FrmSelf Self;
 
-        /// <summary>Pages by page number (CurrentPage); a later issue hosts the Self and upgrade pages.</summary>
+        /// <summary>Pages by page number (CurrentPage); a later issue hosts the upgrade page.</summary>
         private readonly Form[] pages = new Form[7];
         private readonly Panel pnlPages = new Panel { Dock = DockStyle.Fill };
         private readonly MenuStrip menu = new MenuStrip();
@@ -43,6 +44,7 @@ namespace PCMaster
             mnuMonitor = PageItem(page, T("实时监控", "Monitor"), (int)ePageIndex.ePageIndex_InitialPage);
             mnuParallel = PageItem(page, T("并机", "Parallel"), 1);
             mnuParameter = PageItem(page, T("参数设置", "Parameters"), (int)ePageIndex.ePageIndex_Setting);
+            PageItem(page, T("本机", "Self"), (int)ePageIndex.ePageIndex_Self);
 
             ToolStripMenuItem set = new ToolStripMenuItem(T("设置", "Settings"));
             ToolStripMenuItem bms = new ToolStripMenuItem(T("BMS类型", "BMS type"));
@@ -73,6 +75,7 @@ namespace PCMaster
             DataMonitor = (FrmDataMonitor)Host(new FrmDataMonitor(), (int)ePageIndex.ePageIndex_InitialPage);
             Parallel = (FrmParallel)Host(new FrmParallel(), 1);
             Parameter = (FrmParameter)Host(new FrmParameter(this), (int)ePageIndex.ePageIndex_Setting);
+            Self = (FrmSelf)Host(new FrmSelf(this), (int)ePageIndex.ePageIndex_Self);
             ShowPage((int)ePageIndex.ePageIndex_InitialPage);
 
             tmrLink.Tick += tmrLink_Tick;
@@ -191,9 +194,14 @@ namespace PCMaster
             else if (msg == 0x46B) DataMonitor.Show0x46BData();
             else if (msg == 0x5A9) Parameter.ShowModbus_0x100Data();
             else if (msg == 0x5AA) Parameter.ShowModbus_0x178Data();
-            else if (IsWriteResult(msg))
+            else if (msg == 1451) Self.ShowModbus_0x1E0Data();
+            else if (msg == 1452) Self.ShowModbus_0x200Data();
+            else if (msg == 1198) Self.ShowFaultSelected(w);
+            else if (Self.ShowReadBack(msg, w)) { }
+            else if (IsWriteResult(msg) || msg == 254 || msg == 255)
             {
                 Parameter.ShowWriteResult(msg, w, l);
+                Self.ShowWriteResult(msg, w);
                 lblResult.Text = T("写入 ", "Write ") + msg + (w == 1 ? T(" 成功", " OK") : w == 3 ? T(" 无应答", " no reply") : T(" 失败", " failed"));
                 if (w == 3)
                     return true;

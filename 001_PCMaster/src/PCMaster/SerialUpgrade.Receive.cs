@@ -25,13 +25,13 @@ namespace PCMaster
         }
 
         /// <summary>
-        /// One whole received frame. A frame shorter than a write echo or with a wrong CRC is
-        /// dropped; a good one is kept in ParallelBuffer for the parallel page and handed to
+        /// One whole received frame. A frame shorter than a one-register read reply (7 bytes) or
+        /// with a wrong CRC is dropped; a good one is kept in ParallelBuffer for the parallel page and handed to
         /// ProcessRcvMsg.
         /// </summary>
         public void ReceiveFrame(byte[] frame)
         {
-            if (frame.Length < 8)
+            if (frame.Length < 7)
                 return;
             byte[] crc = PCMaster.Common.FileDialog.ToModbus(frame, frame.Length - 2);
             if (crc[0] != frame[frame.Length - 2] || crc[1] != frame[frame.Length - 1])

@@ -1,0 +1,146 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using BmsDevice;
+using Xunit;
+
+namespace PCMaster.Tests
+{
+    /// <summary>
+    /// The Self page in FrmMain, over the serial link to the stand-in board (a socat pty pair).
+    /// </summary>
+    public class SelfPageTests : IDisposable
+    {
+        private readonly Process socat;
+        private readonly BmsBoard board = new BmsBoard(new[] { 1 }, null);
+        private readonly ushort[] regs;
+        private readonly FrmMain frm = new FrmMain();
+
+        public SelfPageTests()
+        {
+            string link = Path.Combine(Path.GetTempPath(), "pcm-self-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            socat = Process.Start(new ProcessStartInfo("socat",
+                $"pty,raw,echo=0,link={link}a pty,raw,echo=0,link={link}b") { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(link + "a") && File.Exists(link + "b")); i++)
+                Thread.Sleep(50);
+            regs = board.Registers(1);
+            board.Start(link + "b", 0);
+            FrmMain.Msg_BoardNum = 1;
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+            frm.Show();
+            frm.ShowPage((int)FrmMain.ePageIndex.ePageIndex_Self);
+            Field<ComboBox>(frm.FrmCommSet, "cbSerialPort").Text = link + "a";
+            Invoke(frm.FrmCommSet, "btnOpen_Click");
+            Assert.Equal(1, frm.GetCommStatus());
+        }
+
+        public void Dispose()
+        {
+            Invoke(frm.FrmCommSet, "btnClose_Click");
+            FrmMain.ParamManageTag = 0;
+            frm.Dispose();
+            board.Stop();
+            socat.Kill();
+            socat.WaitForExit();
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Invoke(object o, string method)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>Lets the window work (timer, posted messages) until done holds, at most 10 s.</summary>
+        private static void PumpUntil(Func<bool> done)
+        {
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>Stops the polling and lets a reply still on the way arrive, so a request goes out alone.</summary>
+        private void StopPolling()
+        {
+            frm.SetRealSearchStepNull();
+            DateTime until = DateTime.Now.AddMilliseconds(300);
+            while (DateTime.Now < until)
+                Application.DoEvents();
+        }
+
+        private string Value(string name)
+        {
+            ListViewItem item = Field<ListView>(frm.Self, "lv_Values").Items.Cast<ListViewItem>().First(i => i.Text == name);
+            return item.SubItems[1].Text + "|" + item.SubItems[2].Text;
+        }
+
+        /// <summary>Stores fault record n in the stand-in's registers from body bytes (reply bytes 8 on).</summary>
+        private void StoreFault(int n, params byte[] body)
+        {
+            for (int i = 0; i < body.Length; i++)
+                regs[0x3000 + 64 * n + i / 2] |= (ushort)(i % 2 == 0 ? body[i] << 8 : body[i]);
+        }
+
+        [Fact]
+        public void ChargeMosCommandWritesRegister0x121()
+        {
+            StopPolling();
+            TableLayoutPanel commands = Field<TableLayoutPanel>(frm.Self, "tlp_Commands");
+            Button button = commands.Controls.OfType<Button>().First(b => b.Text.Contains("0x121"));
+            Label result = (Label)commands.GetControlFromPosition(3, commands.GetRow(button));
+            ((TextBox)commands.GetControlFromPosition(1, commands.GetRow(button))).Text = "1";
+            button.PerformClick();
+            PumpUntil(() => result.Text == "成功");
+            Assert.Equal(1, regs[0x121]);
+        }
+
+        [Fact]
+        public void ReadingTwoFaultRecordsFillsTheList()
+        {
+            // Record 1: 2024/5/6 7:8:9, id 12, on, 53.2 V, -5.0 A, SOC 80.5; record 2: id 3, off, 51.0 V.
+            StoreFault(1, 24, 5, 6, 7, 8, 9, 12, 1, 0x02, 0x14, 0x74, 0xFE, 0x03, 0x25);
+            StoreFault(2, 25, 1, 2, 3, 4, 5, 3, 0, 0x01, 0xFE, 0x75, 0x30);
+            regs[0x3000 + 64 * 2 + 13] = 3300;  // first cell voltage of record 2 (bytes 34-35)
+            StopPolling();
+            Field<Button>(frm.Self, "btn_ReadFaults").PerformClick();
+            ListView faults = Field<ListView>(frm.Self, "lv_Faults");
+            PumpUntil(() => Field<Label>(frm.Self, "lbl_FaultStatus").Text.StartsWith("共"));
+            Assert.Equal(2, faults.Items.Count);
+            string[][] rows = faults.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+            Assert.Equal(new[] { "1", "2024/5/6 7:8:9", "12", MultiLanguage.error_state_on, "53.2", (-5.0f).ToString(), "80.5" }, rows[0].Take(7));
+            Assert.Equal(new[] { "2", "2025/1/2 3:4:5", "3", MultiLanguage.error_state_off, "51", "0" }, rows[1].Take(6));
+            Assert.StartsWith("3.3 0 ", rows[1][20]);
+        }
+
+        [Fact]
+        public void SelfPageShowsTheBluetoothNameTheBoardHolds()
+        {
+            byte[] name = Encoding.ASCII.GetBytes("BMS-TEST");
+            for (int i = 0; i < name.Length; i += 2)
+                regs[0x203 + i / 2] = (ushort)(name[i] << 8 | name[i + 1]);
+            FrmMain.ParamManageTag = 1;
+            PumpUntil(() => Value("BTName") == "BMS-TEST|");
+        }
+
+        [Fact]
+        public void ReadBackOf0x251PostsSuccess()
+        {
+            StopPolling();
+            frm.FrmCommSet.Serialport.SendModbusData_Func0x06(0x251, 0x4142, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x251_ACK);
+            PumpUntil(() => Value("ClientId").EndsWith("|成功"));
+            Assert.Equal(0x4142, regs[0x251]);
+        }
+    }
+}
