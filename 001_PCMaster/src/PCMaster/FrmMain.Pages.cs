@@ -14,8 +14,9 @@ namespace PCMaster
         public FrmParallel Parallel;
         public FrmParameter Parameter;
         public FrmUpgrade Upgrade;
+        public FrmSelf Self;
 
-        /// <summary>Pages by page number (CurrentPage); a later issue hosts the Self and upgrade pages.</summary>
+        /// <summary>Pages by page number (CurrentPage).</summary>
         private readonly Form[] pages = new Form[7];
         private readonly Panel pnlPages = new Panel { Dock = DockStyle.Fill };
         private readonly MenuStrip menu = new MenuStrip();
@@ -45,6 +46,7 @@ namespace PCMaster
             mnuParallel = PageItem(page, T("并机", "Parallel"), 1);
             mnuParameter = PageItem(page, T("参数设置", "Parameters"), (int)ePageIndex.ePageIndex_Setting);
             mnuUpgrade = PageItem(page, T("升级", "Upgrade"), (int)ePageIndex.ePageIndex_Upgrade);
+            PageItem(page, T("本机", "Self"), (int)ePageIndex.ePageIndex_Self);
 
             ToolStripMenuItem set = new ToolStripMenuItem(T("设置", "Settings"));
             ToolStripMenuItem bms = new ToolStripMenuItem(T("BMS类型", "BMS type"));
@@ -76,6 +78,7 @@ namespace PCMaster
             Parallel = (FrmParallel)Host(new FrmParallel(), 1);
             Parameter = (FrmParameter)Host(new FrmParameter(this), (int)ePageIndex.ePageIndex_Setting);
             Upgrade = (FrmUpgrade)Host(new FrmUpgrade(this), (int)ePageIndex.ePageIndex_Upgrade);
+            Self = (FrmSelf)Host(new FrmSelf(this), (int)ePageIndex.ePageIndex_Self);
             ShowPage((int)ePageIndex.ePageIndex_InitialPage);
 
             tmrLink.Tick += tmrLink_Tick;
@@ -209,9 +212,14 @@ namespace PCMaster
                 Upgrade.ShowCanUpgradeMsg(msg, w, l);
                 return true;
             }
-            else if (IsWriteResult(msg))
+            else if (msg == 1451) Self.ShowModbus_0x1E0Data();
+            else if (msg == 1452) Self.ShowModbus_0x200Data();
+            else if (msg == 1198) Self.ShowFaultSelected(w);
+            else if (Self.ShowReadBack(msg, w)) { }
+            else if (IsWriteResult(msg) || msg == 254 || msg == 255)
             {
                 Parameter.ShowWriteResult(msg, w, l);
+                Self.ShowWriteResult(msg, w);
                 lblResult.Text = T("写入 ", "Write ") + msg + (w == 1 ? T(" 成功", " OK") : w == 3 ? T(" 无应答", " no reply") : T(" 失败", " failed"));
                 if (w == 3)
                     return true;
