@@ -1,13 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using BmsDevice;
 using Xunit;
+using static PCMaster.Tests.TestLink;
 
 namespace PCMaster.Tests
 {
@@ -29,37 +27,24 @@ namespace PCMaster.Tests
             FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
             FrmMain.m_lang = "zh-CN";
             main.Show();
-            Get<ComboBox>(Can, "cbCanType").SelectedIndex = (int)CanDrvInterface.CAN_BOX_ETH;
-            Get<TextBox>(Can, "txtEthPort").Text = port.ToString();
+            Field<ComboBox>(Can, "cbCanType").SelectedIndex = (int)CanDrvInterface.CAN_BOX_ETH;
+            Field<TextBox>(Can, "txtEthPort").Text = port.ToString();
         }
 
         public void Dispose()
         {
             Can.CloseCan();
             board.Stop();
+            CloseTips();
             main.Dispose();
             FrmMain.CommStus = 0;
             FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
         }
 
-        static T Get<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
-        static int FreePort()
-        {
-            using (var u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                return ((IPEndPoint)u.Client.LocalEndPoint).Port;
-        }
-
-        /// <summary>Runs the window (its link timer and the posted messages) until done or 10 s.</summary>
-        static void RunUntil(Func<bool> done)
-        {
-            for (int t = 0; t < 10000 && !done(); t += 10)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
+        /// <summary>Presses a button of the parameter page by its click handler.</summary>
+        void Press(string handler) =>
+            typeof(FrmParameter).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
 
         private void Open()
         {
@@ -76,11 +61,11 @@ namespace PCMaster.Tests
             regs[0x39] = 29850; // -15.0 A
             regs[0x3A] = 875;   // 87.5 %
             Open();
-            Label soc = Get<Label>(main.DataMonitor, "lbl_SOC");
-            RunUntil(() => soc.Text == 87.5f + "%");
+            Label soc = Field<Label>(main.DataMonitor, "lbl_SOC");
+            Pump(() => soc.Text == 87.5f + "%", 10);
             Assert.Equal(87.5f + "%", soc.Text);
-            Assert.Equal(53.2f + "V", Get<Label>(main.DataMonitor, "lbl_Voltage").Text);
-            Assert.Equal(-15f + "A", Get<Label>(main.DataMonitor, "lbl_Current").Text);
+            Assert.Equal(53.2f + "V", Field<Label>(main.DataMonitor, "lbl_Voltage").Text);
+            Assert.Equal(-15f + "A", Field<Label>(main.DataMonitor, "lbl_Current").Text);
         }
 
         [Fact]
@@ -88,10 +73,9 @@ namespace PCMaster.Tests
         {
             board.Registers(1)[0x130] = 3650; // cell over-voltage, level one
             Open();
-            Label row = Get<Label>(main.Parameter, "lbl_CellOV_OneValue");
-            typeof(FrmParameter).GetMethod("btn_ReadCellOV_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
-            RunUntil(() => row.Text == "3650");
+            Label row = Field<Label>(main.Parameter, "lbl_CellOV_OneValue");
+            Press("btn_ReadCellOV_Click");
+            Pump(() => row.Text == "3650", 10);
             Assert.Equal("3650", row.Text);
         }
 
@@ -101,10 +85,9 @@ namespace PCMaster.Tests
             FrmMain.m_bmsType = FrmMain.BMS_TYPE_02;
             board.Registers(1)[0x13A] = 545; // pack over-voltage, level two restore: 54.5 V
             Open();
-            Label cell = Get<Label>(main.Parameter, "lbl_SumOV_TwoRestoreValue");
-            typeof(FrmParameter).GetMethod("btn_ReadSumOV_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
-            RunUntil(() => cell.Text == 54.5f.ToString());
+            Label cell = Field<Label>(main.Parameter, "lbl_SumOV_TwoRestoreValue");
+            Press("btn_ReadSumOV_Click");
+            Pump(() => cell.Text == 54.5f.ToString(), 10);
             Assert.Equal(54.5f.ToString(), cell.Text);
         }
 
@@ -116,10 +99,9 @@ namespace PCMaster.Tests
             regs[0x124] = 2 << 8 | 3;
             regs[0x125] = 4 << 8 | 5;
             Open();
-            Label rtc = Get<Label>(main.Parameter, "lbl_RTC");
-            typeof(FrmParameter).GetMethod("btn_ReadRTC_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(main.Parameter, new object[] { null, EventArgs.Empty });
-            RunUntil(() => rtc.Text != "" && regs[0x123] >> 8 != 20);
+            Label rtc = Field<Label>(main.Parameter, "lbl_RTC");
+            Press("btn_ReadRTC_Click");
+            Pump(() => rtc.Text != "" && regs[0x123] >> 8 != 20, 10);
             Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5).ToString(), rtc.Text);
             Assert.Equal(DateTime.Now.Year - 2000, regs[0x123] >> 8);
         }
@@ -131,7 +113,7 @@ namespace PCMaster.Tests
             var last = new BmsBoard(new[] { 3 }, null);
             last.Registers(3)[0x38] = 515; // 51.5 V
             last.StartCan(lastPort);
-            Get<TextBox>(Can, "txtEthPort").Text = lastPort.ToString();
+            Field<TextBox>(Can, "txtEthPort").Text = lastPort.ToString();
             try
             {
                 // boards 1 and 2 are silent, so the search moves on to board 3
@@ -140,7 +122,7 @@ namespace PCMaster.Tests
                 FrmMain.parallel_mode = true;
                 main.ShowPage(1);
                 Assert.True(Can.OpenCan());
-                RunUntil(() => UpgradeProtrol.m_s402Data[2].sum_volt == 51.5f);
+                Pump(() => UpgradeProtrol.m_s402Data[2].sum_volt == 51.5f, 10);
                 Assert.Equal(51.5f, UpgradeProtrol.m_s402Data[2].sum_volt);
             }
             finally
@@ -162,10 +144,10 @@ namespace PCMaster.Tests
             Open();
             FrmAndMore.isMasterUpgrade = true;
             main.mnuUpgrade.PerformClick();
-            RunUntil(() => !FrmMain.OffLine);
+            Pump(() => !FrmMain.OffLine, 10);
             main.Upgrade.LoadBin(bin);
             main.Upgrade.StartUpgrade();
-            RunUntil(() => main.FrmCommSet.Serialport.UpgradeStep == E_UPGRADE_STEP.UPGRADE_STEP_NULL && main.Upgrade.lbl_Status.Text == "升级完成");
+            Pump(() => main.FrmCommSet.Serialport.UpgradeStep == E_UPGRADE_STEP.UPGRADE_STEP_NULL && main.Upgrade.lbl_Status.Text == "升级完成", 10);
             Assert.Equal("升级完成", main.Upgrade.lbl_Status.Text);
             byte[] got = File.ReadAllBytes(held);
             File.Delete(bin);
@@ -182,7 +164,7 @@ namespace PCMaster.Tests
             FrmMain.CommStus = 1;
             Assert.False(Can.OpenCan());
             Assert.Equal(1, FrmMain.CommStus);
-            Assert.Equal("未找到CAN设备: CAN-ETH", Get<Label>(Can, "lblStatus").Text);
+            Assert.Equal("未找到CAN设备: CAN-ETH", Field<Label>(Can, "lblStatus").Text);
         }
     }
 }

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.IO.Ports;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using FileDialog = PCMaster.Common.FileDialog;
 using Xunit;
+using static PCMaster.Tests.TestLink;
 
 namespace PCMaster.Tests
 {
@@ -35,12 +32,7 @@ namespace PCMaster.Tests
             public List<int[]> Drain()
             {
                 Win32API.PostMessage(Handle, Marker, 0, 0);
-                DateTime until = DateTime.Now.AddSeconds(10);
-                while (!got.Any(g => g[0] == Marker) && DateTime.Now < until)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(1);
-                }
+                Pump(() => got.Any(g => g[0] == Marker), 10);
                 Assert.Contains(got, g => g[0] == Marker);
                 List<int[]> result = got.Where(g => g[0] != Marker).ToList();
                 got.Clear();
@@ -50,20 +42,11 @@ namespace PCMaster.Tests
 
         private readonly MsgWindow window = new MsgWindow();
         private readonly SerialUpgrade serial = new SerialUpgrade();
-        private readonly Process socat;
-        private readonly SerialPort board;
+        private readonly TestLink link = new TestLink("core");
 
         public CoreTests()
         {
-            string link = Path.Combine(Path.GetTempPath(), "pcm-core-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            socat = Process.Start(new ProcessStartInfo("socat",
-                $"pty,raw,echo=0,link={link}a pty,raw,echo=0,link={link}b") { UseShellExecute = false });
-            for (int i = 0; i < 100 && !(File.Exists(link + "a") && File.Exists(link + "b")); i++)
-                Thread.Sleep(50);
-            serial.BandSerialPort(new SerialPort(), window.Handle);
-            serial.OpenPort(link + "a", 38400, StopBits.One, Parity.None);
-            board = new SerialPort(link + "b", 38400) { ReadTimeout = 3000 };
-            board.Open();
+            link.Open(serial, window.Handle);
             FrmMain.Msg_BoardNum = 1;
             FrmMain.parallel_mode = false;
             FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
@@ -72,20 +55,8 @@ namespace PCMaster.Tests
 
         public void Dispose()
         {
-            board.Close();
-            serial.ClosePort();
-            socat.Kill();
-            socat.WaitForExit();
+            link.Dispose();
             window.Dispose();
-        }
-
-        /// <summary>Reads one request frame of n bytes as the board receives it.</summary>
-        private byte[] Receive(int n)
-        {
-            byte[] buf = new byte[n];
-            for (int got = 0; got < n;)
-                got += board.Read(buf, got, n - got);
-            return buf;
         }
 
         private static byte[] Hex(string s)
@@ -96,19 +67,7 @@ namespace PCMaster.Tests
         /// <summary>A 0x00-0x7E reply of board 2 (address 0x52) with the given registers set.</summary>
         private static byte[] Reply0x00(params int[] regValue)
         {
-            byte[] f = new byte[3 + 254 + 2];
-            f[0] = 0x52;
-            f[1] = 0x03;
-            f[2] = 0xFE;
-            for (int i = 0; i < regValue.Length; i += 2)
-            {
-                f[3 + 2 * regValue[i]] = (byte)(regValue[i + 1] >> 8);
-                f[4 + 2 * regValue[i]] = (byte)regValue[i + 1];
-            }
-            byte[] crc = FileDialog.ToModbus(f, f.Length - 2);
-            f[f.Length - 2] = crc[0];
-            f[f.Length - 1] = crc[1];
-            return f;
+            return Reply(2, 0x00, 127, regValue);
         }
 
         [Fact]
@@ -134,14 +93,14 @@ namespace PCMaster.Tests
         public void RequestFramesCarryAddressRegisterCountAndCrc()
         {
             serial.SendModbusData_Func0x03(0x22C, 26, E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x22C_ACK);
-            Assert.Equal(Hex("81 03 02 2C 00 0D 5B BE"), Receive(8));
+            Assert.Equal(Hex("81 03 02 2C 00 0D 5B BE"), link.Receive(8));
             Assert.Equal(E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x22C_ACK, serial.RealSearchStep);
 
             serial.SendModbusData_Func0x06(0x100, 3000, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x100_ACK);
-            Assert.Equal(Hex("81 06 01 00 0B B8 90 B4"), Receive(8));
+            Assert.Equal(Hex("81 06 01 00 0B B8 90 B4"), link.Receive(8));
 
             serial.SendModbusData_Func0x10(0x251, Hex("12 34 56 78"), 4, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x251_ACK);
-            Assert.Equal(Hex("81 10 02 51 00 02 12 34 56 78 28 02"), Receive(12));
+            Assert.Equal(Hex("81 10 02 51 00 02 12 34 56 78 28 02"), link.Receive(12));
         }
 
         [Fact]
@@ -195,12 +154,12 @@ namespace PCMaster.Tests
         public void WriteEchoPostsItsResultWith1AndAWrongEchoWith0()
         {
             serial.SendModbusData_Func0x06(0x100, 3000, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x100_ACK);
-            serial.ProcessRcvMsg(Receive(8));   // the board echoes the request
+            serial.ProcessRcvMsg(link.Receive(8));   // the board echoes the request
             Assert.Equal(new[] { new[] { 1142, 1, 0 } }, window.Drain());
             Assert.Equal(E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177, serial.RealSearchStep);
 
             serial.SendModbusData_Func0x06(0x100, 3000, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x100_ACK);
-            byte[] echo = Receive(8);
+            byte[] echo = link.Receive(8);
             echo[5] ^= 1;
             serial.ProcessRcvMsg(echo);
             Assert.Equal(new[] { new[] { 1142, 0, 0 } }, window.Drain());

@@ -1,15 +1,12 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static PCMaster.Tests.TestLink;
 
 namespace PCMaster.Tests
 {
     public class DataMonitorTests
     {
-        static T Get<T>(FrmDataMonitor form, string name) =>
-            (T)typeof(FrmDataMonitor).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
         static FrmDataMonitor Open()
         {
             var form = new FrmDataMonitor();
@@ -33,13 +30,13 @@ namespace PCMaster.Tests
                 form.Show0x400Data(1, board);
                 form.Show0x400Data(2, board);
 
-                Assert.Equal(52.5f + "V", Get<Label>(form, "lbl_Voltage").Text);
-                Assert.Equal(-12.5f + "A", Get<Label>(form, "lbl_Current").Text);
-                Assert.Equal("87%", Get<Label>(form, "lbl_SOC").Text);
-                Assert.Equal(3.25f + "V", Get<Label>(form, "lbl_Cell01").Text);
-                Assert.Equal(3.28f + "V", Get<Label>(form, "lbl_Cell04").Text);
+                Assert.Equal(52.5f + "V", Field<Label>(form, "lbl_Voltage").Text);
+                Assert.Equal(-12.5f + "A", Field<Label>(form, "lbl_Current").Text);
+                Assert.Equal("87%", Field<Label>(form, "lbl_SOC").Text);
+                Assert.Equal(3.25f + "V", Field<Label>(form, "lbl_Cell01").Text);
+                Assert.Equal(3.28f + "V", Field<Label>(form, "lbl_Cell04").Text);
                 // a pack of 4 cells leaves the fifth cell label alone
-                Assert.Equal("", Get<Label>(form, "lbl_Cell05").Text);
+                Assert.Equal("", Field<Label>(form, "lbl_Cell05").Text);
             }
         }
 
@@ -49,7 +46,7 @@ namespace PCMaster.Tests
             const int board = 4;
             using (var form = Open())
             {
-                var list = Get<ListBox>(form, "lb_WarnningList");
+                var list = Field<ListBox>(form, "lb_WarnningList");
                 UpgradeProtrol.m_s409Data[board - 1].ErrCode3 = 0x04;
                 form.Show0x409Data(board);
                 form.Show0x409Data(board);
@@ -66,7 +63,7 @@ namespace PCMaster.Tests
         {
             using (var form = Open())
             {
-                Get<ComboBox>(form, "cb_AddressSelect").SelectedIndex = 1;
+                Field<ComboBox>(form, "cb_AddressSelect").SelectedIndex = 1;
                 Assert.Equal(2, FrmMain.Msg_BoardNum);
             }
         }

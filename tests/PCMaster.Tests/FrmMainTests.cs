@@ -1,6 +1,6 @@
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static PCMaster.Tests.TestLink;
 
 namespace PCMaster.Tests
 {
@@ -12,9 +12,6 @@ namespace PCMaster.Tests
             for (int i = 0; i < 20; i++)
                 Application.DoEvents();
         }
-
-        private static Label Label(Form page, string name) =>
-            (Label)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
 
         [Fact]
         public void StartsWithItsPagesAndDispatchesPostedData()
@@ -34,8 +31,8 @@ namespace PCMaster.Tests
                 UpgradeProtrol.m_s402Data[4].sum_volt = 53.5f;
                 Assert.True(Win32API.PostMessage(frm.Handle, Win32API.WM_CHANGE402MSG, 0, 5));
                 Pump();
-                Assert.Equal(53.5f + "V", Label(frm.DataMonitor, "lbl_Voltage").Text);
-                Assert.Equal(53.5f + "V", Label(frm.Parallel, "lbl_Voltage5").Text);
+                Assert.Equal(53.5f + "V", Field<Label>(frm.DataMonitor, "lbl_Voltage").Text);
+                Assert.Equal(53.5f + "V", Field<Label>(frm.Parallel, "lbl_Voltage5").Text);
             }
         }
 

@@ -1,13 +1,10 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using BmsDevice;
 using Xunit;
+using static PCMaster.Tests.TestLink;
 
 namespace PCMaster.Tests
 {
@@ -16,68 +13,35 @@ namespace PCMaster.Tests
     /// </summary>
     public class SelfPageTests : IDisposable
     {
-        private readonly Process socat;
-        private readonly BmsBoard board = new BmsBoard(new[] { 1 }, null);
+        private readonly TestLink link = new TestLink("self");
         private readonly ushort[] regs;
         private readonly FrmMain frm = new FrmMain();
 
         public SelfPageTests()
         {
-            string link = Path.Combine(Path.GetTempPath(), "pcm-self-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            socat = Process.Start(new ProcessStartInfo("socat",
-                $"pty,raw,echo=0,link={link}a pty,raw,echo=0,link={link}b") { UseShellExecute = false });
-            for (int i = 0; i < 100 && !(File.Exists(link + "a") && File.Exists(link + "b")); i++)
-                Thread.Sleep(50);
-            regs = board.Registers(1);
-            board.Start(link + "b", 0);
+            regs = link.Start(new BmsBoard(new[] { 1 }, null)).Registers(1);
             FrmMain.Msg_BoardNum = 1;
             FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
             frm.Show();
             frm.ShowPage((int)FrmMain.ePageIndex.ePageIndex_Self);
-            Field<ComboBox>(frm.FrmCommSet, "cbSerialPort").Text = link + "a";
-            Invoke(frm.FrmCommSet, "btnOpen_Click");
+            Open(frm, link.Pc);
             Assert.Equal(1, frm.GetCommStatus());
         }
 
         public void Dispose()
         {
-            Invoke(frm.FrmCommSet, "btnClose_Click");
+            Click(frm, "btnClose");
             FrmMain.ParamManageTag = 0;
+            CloseTips();
             frm.Dispose();
-            board.Stop();
-            socat.Kill();
-            socat.WaitForExit();
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Invoke(object o, string method)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
-        /// <summary>Lets the window work (timer, posted messages) until done holds, at most 10 s.</summary>
-        private static void PumpUntil(Func<bool> done)
-        {
-            DateTime until = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            Assert.True(done());
+            link.Dispose();
         }
 
         /// <summary>Stops the polling and lets a reply still on the way arrive, so a request goes out alone.</summary>
         private void StopPolling()
         {
             frm.SetRealSearchStepNull();
-            DateTime until = DateTime.Now.AddMilliseconds(300);
-            while (DateTime.Now < until)
-                Application.DoEvents();
+            Pump(() => false, 0.3);
         }
 
         private string Value(string name)
@@ -102,7 +66,7 @@ namespace PCMaster.Tests
             Label result = (Label)commands.GetControlFromPosition(3, commands.GetRow(button));
             ((TextBox)commands.GetControlFromPosition(1, commands.GetRow(button))).Text = "1";
             button.PerformClick();
-            PumpUntil(() => result.Text == "成功");
+            Assert.True(Pump(() => result.Text == "成功", 10));
             Assert.Equal(1, regs[0x121]);
         }
 
@@ -116,7 +80,7 @@ namespace PCMaster.Tests
             StopPolling();
             Field<Button>(frm.Self, "btn_ReadFaults").PerformClick();
             ListView faults = Field<ListView>(frm.Self, "lv_Faults");
-            PumpUntil(() => Field<Label>(frm.Self, "lbl_FaultStatus").Text.StartsWith("共"));
+            Assert.True(Pump(() => Field<Label>(frm.Self, "lbl_FaultStatus").Text.StartsWith("共"), 10));
             Assert.Equal(2, faults.Items.Count);
             string[][] rows = faults.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
             Assert.Equal(new[] { "1", "2024/5/6 7:8:9", "12", MultiLanguage.error_state_on, "53.2", (-5.0f).ToString(), "80.5" }, rows[0].Take(7));
@@ -131,7 +95,7 @@ namespace PCMaster.Tests
             for (int i = 0; i < name.Length; i += 2)
                 regs[0x203 + i / 2] = (ushort)(name[i] << 8 | name[i + 1]);
             FrmMain.ParamManageTag = 1;
-            PumpUntil(() => Value("BTName") == "BMS-TEST|");
+            Assert.True(Pump(() => Value("BTName") == "BMS-TEST|", 10));
         }
 
         [Fact]
@@ -139,7 +103,7 @@ namespace PCMaster.Tests
         {
             StopPolling();
             frm.FrmCommSet.Serialport.SendModbusData_Func0x06(0x251, 0x4142, E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x251_ACK);
-            PumpUntil(() => Value("ClientId").EndsWith("|成功"));
+            Assert.True(Pump(() => Value("ClientId").EndsWith("|成功"), 10));
             Assert.Equal(0x4142, regs[0x251]);
         }
     }

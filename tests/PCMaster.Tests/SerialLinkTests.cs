@@ -1,12 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using BmsDevice;
 using Xunit;
+using static PCMaster.Tests.TestLink;
 
 namespace PCMaster.Tests
 {
@@ -16,17 +13,12 @@ namespace PCMaster.Tests
     /// </summary>
     public class SerialLinkTests : IDisposable
     {
-        private readonly string link = Path.Combine(Path.GetTempPath(), "pcm-link-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-        private readonly Process socat;
+        private readonly TestLink link = new TestLink("link");
         private readonly FrmMain main;
         private BmsBoard board;
 
         public SerialLinkTests()
         {
-            socat = Process.Start(new ProcessStartInfo("socat",
-                $"pty,raw,echo=0,link={link}a pty,raw,echo=0,link={link}b") { UseShellExecute = false });
-            for (int i = 0; i < 100 && !(File.Exists(link + "a") && File.Exists(link + "b")); i++)
-                Thread.Sleep(50);
             FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
             FrmMain.Msg_BoardNum = 1;
             main = new FrmMain();
@@ -35,51 +27,26 @@ namespace PCMaster.Tests
 
         public void Dispose()
         {
-            Field<Button>(main.FrmCommSet, "btnClose").PerformClick();
-            foreach (Form tip in Application.OpenForms.OfType<xDialog.MsgBox>().ToList())
-                tip.Close();
-            main.FrmCommSet.Hide();
+            Click(main, "btnClose");
+            CloseTips();
             main.Dispose();
             FrmMain.parallel_mode = false;
-            board?.Stop();
-            socat.Kill();
-            socat.WaitForExit();
-            File.Delete(link + ".regs");
+            link.Dispose();
+            File.Delete(link.Bms + ".regs");
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static bool Pump(Func<bool> done, int seconds)
-        {
-            for (DateTime until = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < until; Thread.Sleep(5))
-                Application.DoEvents();
-            return done();
-        }
-
+        /// <summary>Starts the stand-in board with its registers from a file of the given lines.</summary>
         private void StartBoard(string regs, params int[] addresses)
         {
-            File.WriteAllText(link + ".regs", regs);
-            board = new BmsBoard(addresses, link + ".regs");
-            board.Start(link + "b", 0);
-        }
-
-        /// <summary>Opens the port as the user does: the settings form, a port name, Open.</summary>
-        private void Open(string port)
-        {
-            FrmSerialCommSet settings = main.FrmCommSet;
-            settings.Show();
-            Field<ComboBox>(settings, "cbSerialPort").Text = port;
-            Field<Button>(settings, "btnOpen").PerformClick();
+            File.WriteAllText(link.Bms + ".regs", regs);
+            board = link.Start(new BmsBoard(addresses, link.Bms + ".regs"));
         }
 
         [Fact]
         public void OpeningThePortPollsTheBoardAndTheMonitorShowsItsPack()
         {
             StartBoard("0x38=532\n0x39=30150 # current +15.0 A\n58=876\n", 1);
-            Open(link + "a");
+            Open(main, link.Pc);
             Assert.Equal(1, FrmMain.CommStus);
             Assert.Equal(1, main.GetCommStatus());
 
@@ -93,7 +60,7 @@ namespace PCMaster.Tests
         public void AParameterWriteReachesTheBoardAndReadsBack()
         {
             StartBoard("0x130=3650\n", 1);
-            Open(link + "a");
+            Open(main, link.Pc);
             main.mnuParameter.PerformClick();
             Field<TextBox>(main.Parameter, "txt_WriteReg").Text = "130";
             Field<TextBox>(main.Parameter, "txt_WriteValue").Text = "3600";
@@ -110,7 +77,7 @@ namespace PCMaster.Tests
             StartBoard("", 1, 2, 3);
             FrmMain.parallel_mode = true;
             main.mnuParallel.PerformClick();
-            Open(link + "a");
+            Open(main, link.Pc);
             Assert.True(Pump(() => main.Parallel.GetBoardNoState(1) && main.Parallel.GetBoardNoState(2) && main.Parallel.GetBoardNoState(3), 20));
 
             lock (board.Boards)
@@ -124,11 +91,11 @@ namespace PCMaster.Tests
         [Fact]
         public void APortThatDoesNotExistLeavesTheLinkClosedWithAMessage()
         {
-            Open(link + "-missing");
+            Open(main, link.Pc + "-missing");
             Pump(() => false, 1);
             Assert.Equal(0, FrmMain.CommStus);
             Assert.Equal(0, main.GetCommStatus());
-            Assert.Contains(link + "-missing", Field<Label>(main.FrmCommSet, "lblStatus").Text);
+            Assert.Contains(link.Pc + "-missing", Field<Label>(main.FrmCommSet, "lblStatus").Text);
         }
     }
 }

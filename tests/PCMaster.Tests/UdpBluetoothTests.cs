@@ -1,12 +1,9 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using BmsDevice;
 using Xunit;
+using static PCMaster.Tests.TestLink;
 
 namespace PCMaster.Tests
 {
@@ -37,29 +34,9 @@ namespace PCMaster.Tests
             main.FrmCommSet.Serialport.FrmUdpCommSet.Disconnect();
             main.FrmCommSet.Serialport.FrmBtCommSet.Disconnect();
             board.Stop();
+            CloseTips();
             main.Dispose();
             File.Delete(devices);
-        }
-
-        private static int FreePort()
-        {
-            using (UdpClient probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
-        }
-
-        private static T Field<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
-        /// <summary>Runs the window (its link timer and posted messages) until done() holds.</summary>
-        private static void PumpUntil(Func<bool> done)
-        {
-            DateTime until = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            Assert.True(done());
         }
 
         [Fact]
@@ -69,7 +46,7 @@ namespace PCMaster.Tests
             board.Registers(1)[57] = 30000 - 125;
             main.FrmCommSet.Serialport.FrmUdpCommSet.Connect("127.0.0.1", port);
             Label voltage = Field<Label>(main.DataMonitor, "lbl_Voltage");
-            PumpUntil(() => voltage.Text == 52.5f + "V");
+            Assert.True(Pump(() => voltage.Text == 52.5f + "V", 10));
             Assert.Equal(-12.5f + "A", Field<Label>(main.DataMonitor, "lbl_Current").Text);
         }
 
@@ -81,7 +58,7 @@ namespace PCMaster.Tests
             Field<TextBox>(main.Parameter, "txt_WriteReg").Text = "100";
             Field<TextBox>(main.Parameter, "txt_WriteValue").Text = "3000";
             Field<Button>(main.Parameter, "btn_Write").PerformClick();
-            PumpUntil(() => board.Registers(1)[0x100] == 3000);
+            Assert.True(Pump(() => board.Registers(1)[0x100] == 3000, 10));
         }
 
         [Fact]
@@ -90,7 +67,7 @@ namespace PCMaster.Tests
             FrmUDPCommSet udp = main.FrmCommSet.Serialport.FrmUdpCommSet;
             udp.Connect("127.0.0.1", FreePort());
             Assert.Equal(1, udp.WriteSucessStatus);
-            PumpUntil(() => udp.WriteSucessStatus == 0);
+            Assert.True(Pump(() => udp.WriteSucessStatus == 0, 10));
         }
 
         [Fact]
@@ -100,7 +77,7 @@ namespace PCMaster.Tests
             main.FrmCommSet.Serialport.FrmBtCommSet.Connect("BMS-BT-01");
             Assert.Equal(2, main.BtConnectStatus);
             Label voltage = Field<Label>(main.DataMonitor, "lbl_Voltage");
-            PumpUntil(() => voltage.Text == 51.2f + "V");
+            Assert.True(Pump(() => voltage.Text == 51.2f + "V", 10));
         }
 
         [Fact]

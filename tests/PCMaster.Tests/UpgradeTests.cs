@@ -1,11 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Threading;
-using System.Windows.Forms;
 using BmsDevice;
 using Xunit;
+using static PCMaster.Tests.TestLink;
 
 namespace PCMaster.Tests
 {
@@ -17,8 +14,7 @@ namespace PCMaster.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "pcm-upgrade-" + Guid.NewGuid().ToString("N").Substring(0, 8));
         private readonly FrmMain main = new FrmMain();
-        private Process socat;
-        private BmsBoard board;
+        private TestLink link;
 
         public UpgradeTests()
         {
@@ -31,52 +27,29 @@ namespace PCMaster.Tests
 
         public void Dispose()
         {
-            if (socat != null)
+            if (link != null)
             {
-                Click("btnClose");
-                socat.Kill();
-                socat.WaitForExit();
+                Click(main, "btnClose");
+                link.Dispose();
             }
-            if (board != null)
-                board.Stop();
             main.Dispose();
             Directory.Delete(dir, true);
             FrmMain.UpgradeVersion = 0;
         }
 
-        private void Click(string button)
-        {
-            main.FrmCommSet.Show();
-            ((Button)main.FrmCommSet.Controls[button]).PerformClick();
-            main.FrmCommSet.Hide();
-        }
-
         /// <summary>Opens the serial link; the stand-in board answers on the other end when withBoard.</summary>
         private void Connect(bool withBoard)
         {
-            socat = Process.Start(new ProcessStartInfo("socat",
-                $"pty,raw,echo=0,link={dir}/pc pty,raw,echo=0,link={dir}/bms") { UseShellExecute = false });
-            Pump(() => File.Exists(dir + "/pc") && File.Exists(dir + "/bms"), 5);
+            link = new TestLink("upgrade");
             if (withBoard)
             {
                 // It proposes 115200 baud, which the upgrade switches to and back from, and 260-byte
                 // frames: a frame of 274 bytes, more than the 270 the frame buffer starts with.
-                board = new BmsBoard(new[] { 1 }, null) { ImagePath = dir + "/received.bin", BaudRate = 115200, FrameLen = 260 };
-                board.Start(dir + "/bms", 0);
+                link.Start(new BmsBoard(new[] { 1 }, null) { ImagePath = dir + "/received.bin", BaudRate = 115200, FrameLen = 260 });
             }
-            main.FrmCommSet.Controls["cbSerialPort"].Text = dir + "/pc";
             main.FrmCommSet.Controls["cbSerialBaudRate"].Text = "38400";
-            Click("btnOpen");
+            Open(main, link.Pc);
             Pump(() => !FrmMain.OffLine, 5);
-        }
-
-        private static void Pump(Func<bool> done, int seconds)
-        {
-            for (DateTime until = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < until;)
-            {
-                Application.DoEvents();
-                Thread.Sleep(2);
-            }
         }
 
         private string LoadImage(int length)
