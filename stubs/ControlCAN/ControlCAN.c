@@ -78,13 +78,16 @@ uint32_t VCI_StartCAN(uint32_t type, uint32_t index, uint32_t can)
     int d = device(index);
     char b[16] = { 0 };
     struct pollfd p;
+    int ready;
     (void)type; (void)can;
     if (d < 0 || fds[d] < 0) return 0;
     if (connect(fds[d], (struct sockaddr *)&dest[d], sizeof dest[d]) < 0 || send(fds[d], b, 1, 0) < 0)
         return 0;
     p.fd = fds[d];
     p.events = POLLIN;
-    return poll(&p, 1, 500) == 1 && recv(fds[d], b, sizeof b, 0) == 1;
+    do ready = poll(&p, 1, 2000); /* the runtime's signals interrupt the wait */
+    while (ready < 0 && errno == EINTR);
+    return ready == 1 && recv(fds[d], b, sizeof b, 0) == 1;
 }
 
 uint32_t VCI_Transmit(uint32_t type, uint32_t index, uint32_t can, const VCI_CAN_OBJ *objs, uint32_t len)
@@ -115,9 +118,11 @@ uint32_t VCI_Receive(uint32_t type, uint32_t index, uint32_t can, VCI_CAN_OBJ *o
     if (d < 0 || fds[d] < 0) return 0;
     p.fd = fds[d];
     p.events = POLLIN;
-    while (n < len && poll(&p, 1, n == 0 ? wait : 0) == 1) {
+    while (n < len && poll(&p, 1, n == 0 ? wait : 0) == 1 && !(p.revents & POLLNVAL)) {
         uint32_t id;
-        if (recv(fds[d], b, sizeof b, 0) != 13) continue;
+        ssize_t got = recv(p.fd, b, sizeof b, 0);
+        if (got < 0 && errno != ECONNREFUSED) break;
+        if (got != 13) continue;
         memset(&objs[n], 0, sizeof objs[n]);
         memcpy(&id, b, 4);
         objs[n].ID = ntohl(id);

@@ -21,6 +21,7 @@ namespace PCMaster
         /// <summary>Where the Ethernet box sends (CHGDESIPANDPORT).</summary>
         public string m_strEthIp = "127.0.0.1";
         public int m_iEthPort = 4001;
+        private Thread m_SendThread, m_ReceiveThread;
 
         [DllImport("ControlCAN")] private static extern uint VCI_OpenDevice(uint type, uint index, uint reserved);
         [DllImport("ControlCAN")] private static extern uint VCI_CloseDevice(uint type, uint index);
@@ -64,8 +65,8 @@ namespace PCMaster
                 return false;
             m_iMbmsToRxPtr = m_iMbmsToWxPtr = m_iMbmsReRxPtr = m_iMbmsReWxPtr = 0;
             m_bThread = m_bParseThread = true;
-            new Thread(SendThread) { IsBackground = true }.Start();
-            new Thread(ReceiveThread) { IsBackground = true }.Start();
+            (m_SendThread = new Thread(SendThread) { IsBackground = true }).Start();
+            (m_ReceiveThread = new Thread(ReceiveThread) { IsBackground = true }).Start();
             new Thread(ParseThread) { IsBackground = true }.Start();
             return true;
         }
@@ -76,7 +77,9 @@ namespace PCMaster
             if (!m_bThread)
                 return;
             m_bThread = m_bParseThread = false;
-            Thread.Sleep(50);
+            // no driver call may still be running when the adapter closes
+            m_SendThread.Join();
+            m_ReceiveThread.Join();
             if (canBoxSeclectType == CAN_BOX_PCAN)
                 PCANBasic.Uninitialize(PCAN_USBBUS1);
             else
