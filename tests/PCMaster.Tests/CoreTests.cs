@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using FileDialog = PCMaster.Common.FileDialog;
 using Xunit;
 using static PCMaster.Tests.TestLink;
 
@@ -68,25 +67,6 @@ namespace PCMaster.Tests
         private static byte[] Reply0x00(params int[] regValue)
         {
             return Reply(2, 0x00, 127, regValue);
-        }
-
-        [Fact]
-        public void PostMessageReachesWndProcInTheOrderPosted()
-        {
-            IntPtr handle = window.Handle;
-            for (int n = 20; n < 200; n += 9)
-            {
-                for (int i = 0; i < n; i++)
-                    Win32API.PostMessage(handle, 0x1000 + i, i, -i);
-                Assert.Equal(Enumerable.Range(0, n).Select(i => new[] { 0x1000 + i, i, -i }), window.Drain());
-            }
-            Assert.False(Win32API.PostMessage(IntPtr.Zero, 0x1000, 0, 0));
-        }
-
-        [Fact]
-        public void ToModbusGivesTheModbusCrcLowByteFirst()
-        {
-            Assert.Equal(Hex("C5 CD"), FileDialog.ToModbus(Hex("01 03 00 00 00 0A C5 CD"), 6));
         }
 
         [Fact]

@@ -76,7 +76,7 @@ namespace PCMaster.Tests
         /// Enters the write box and presses Write; the queued write goes out after the next reply.
         /// The polling stays stopped (SEARCH_ID_NULL) so that only the page's frames go out.
         /// </summary>
-        private byte[] Write(string reg, string values)
+        private byte[] Write(string reg, string values, int length = 8)
         {
             link.Port.DiscardInBuffer();
             Field<TextBox>(page, "txt_WriteReg").Text = reg;
@@ -84,11 +84,11 @@ namespace PCMaster.Tests
             Field<Button>(page, "btn_Write").PerformClick();
             serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_NULL;
             serial.ProcessRcvMsg(new byte[8]);
-            return link.Receive(8);
+            return link.Receive(length);
         }
 
         [Fact]
-        public void WriteOfOneRegisterSendsFunction06AndItsEchoMarksTheRow()
+        public void WriteSendsTheFunctionThatTheRegistersEchoCheckExpectsAndTheEchoMarksTheResult()
         {
             Label row = Field<Label>(page, "lbl_CellOV_OneValue");
             byte[] sent = Write("130", "3650");
@@ -109,6 +109,17 @@ namespace PCMaster.Tests
             serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_NULL;
             Pump(() => row.BackColor == Color.LightSalmon, 5);
             Assert.Equal(Color.LightSalmon, row.BackColor);
+
+            // 0x102's echo is checked as a 0x10 write, so one value goes out with 0x10 too
+            sent = Write("102", "5", 10);
+            Assert.Equal(new byte[] { 0x81, 0x10, 0x01, 0x02, 0x00, 0x01, 0x00, 0x05 }, sent.Take(8));
+            byte[] echo = sent.Take(6).Concat(FileDialog.ToModbus(sent, 6)).ToArray();
+            serial.ProcessRcvMsg(echo);
+            Assert.Equal(E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177, serial.RealSearchStep);
+            serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_NULL;
+            ToolStripStatusLabel result = Field<ToolStripStatusLabel>(main, "lblResult");
+            Pump(() => result.Text == "写入 1144 成功", 5);
+            Assert.Equal("写入 1144 成功", result.Text);
         }
 
         [Fact]

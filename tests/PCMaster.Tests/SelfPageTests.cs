@@ -57,17 +57,36 @@ namespace PCMaster.Tests
                 regs[0x3000 + 64 * n + i / 2] |= (ushort)(i % 2 == 0 ? body[i] << 8 : body[i]);
         }
 
-        [Fact]
-        public void ChargeMosCommandWritesRegister0x121()
+        /// <summary>Enters the arguments of the command whose button shows text, presses it and gives its result label.</summary>
+        private Label Press(string text, params string[] args)
         {
-            StopPolling();
             TableLayoutPanel commands = Field<TableLayoutPanel>(frm.Self, "tlp_Commands");
-            Button button = commands.Controls.OfType<Button>().First(b => b.Text.Contains("0x121"));
-            Label result = (Label)commands.GetControlFromPosition(3, commands.GetRow(button));
-            ((TextBox)commands.GetControlFromPosition(1, commands.GetRow(button))).Text = "1";
+            Button button = commands.Controls.OfType<Button>().First(b => b.Text.Contains(text));
+            int row = commands.GetRow(button);
+            for (int i = 0; i < args.Length; i++)
+                ((TextBox)commands.GetControlFromPosition(1 + i, row)).Text = args[i];
             button.PerformClick();
-            Assert.True(Pump(() => result.Text == "成功", 10));
-            Assert.Equal(1, regs[0x121]);
+            return (Label)commands.GetControlFromPosition(3, row);
+        }
+
+        [Fact]
+        public void ChargeMosCommandPressedWhileThePollingRunsSucceedsEachTime()
+        {
+            for (int i = 1; i <= 6; i++)
+            {
+                Pump(() => false, 0.04 * i);
+                Label result = Press("0x121", (i % 2).ToString());
+                Assert.True(Pump(() => result.Text == "成功", 10), "press " + i + ": " + result.Text);
+                Assert.Equal(i % 2, regs[0x121]);
+            }
+        }
+
+        [Fact]
+        public void StepAndCurrentCommand0xF2ReportsTheBoardsEcho()
+        {
+            Label result = Press("0xF2", "3", "1234");
+            Assert.True(Pump(() => result.Text == "成功", 10), result.Text);
+            Assert.Equal(new ushort[] { 3, 1234 }, new[] { regs[0xF2], regs[0xF3] });
         }
 
         [Fact]
@@ -77,7 +96,6 @@ namespace PCMaster.Tests
             StoreFault(1, 24, 5, 6, 7, 8, 9, 12, 1, 0x02, 0x14, 0x74, 0xFE, 0x03, 0x25);
             StoreFault(2, 25, 1, 2, 3, 4, 5, 3, 0, 0x01, 0xFE, 0x75, 0x30);
             regs[0x3000 + 64 * 2 + 13] = 3300;  // first cell voltage of record 2 (bytes 34-35)
-            StopPolling();
             Field<Button>(frm.Self, "btn_ReadFaults").PerformClick();
             ListView faults = Field<ListView>(frm.Self, "lv_Faults");
             Assert.True(Pump(() => Field<Label>(frm.Self, "lbl_FaultStatus").Text.StartsWith("共"), 10));

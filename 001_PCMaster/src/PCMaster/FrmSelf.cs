@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace PCMaster
@@ -54,8 +55,7 @@ namespace PCMaster
         {
             m_FatherFrm = father;
             InitializeComponent();
-            // 0xF6, 0xF7 and 0xFD have no reply check in SerialUpgrade, so no result comes for them;
-            // 0xF2 reports only a timeout.
+            // 0xF6, 0xF7 and 0xFD have no reply check in SerialUpgrade, so no result comes for them.
             AddCommand("充电MOS 0x121", new[] { 1184 }, 1, a => Serial.Send0x121ModbusFrm(ushort.Parse(a[0])));
             AddCommand("放电MOS 0x122", new[] { 1185 }, 1, a => Serial.Send0x122ModbusFrm(ushort.Parse(a[0])));
             AddCommand("0xF2", new[] { 1202 }, 2, a => Serial.Send0xF2ModbusFrm(byte.Parse(a[0]), ushort.Parse(a[1])));
@@ -93,14 +93,26 @@ namespace PCMaster
             {
                 try
                 {
-                    send(boxes.Select(b => b.Text).ToArray());
+                    SendAlone(() => send(boxes.Select(b => b.Text).ToArray()));
                     result.Text = "已发送";
                 }
                 catch (Exception ex)
                 {
                     result.Text = ex.Message;
+                    Serial.RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x00to0x7E;
                 }
             };
+        }
+
+        /// <summary>
+        /// Sends the way Btn_0x181AData_Click does on the serial link: the polling stops, and after
+        /// the pause a polling reply still on the way has arrived, so the request's reply comes alone.
+        /// </summary>
+        private void SendAlone(Action send)
+        {
+            m_FatherFrm.SetRealSearchStepNull();
+            Thread.Sleep(500);
+            send();
         }
 
         private static string ResultText(int wParam)
@@ -165,7 +177,7 @@ namespace PCMaster
             }
             catch (Exception ex)
             {
-                lbl_FaultStatus.Text = ex.Message;
+                EndFaults(ex.Message);
             }
         }
 
@@ -173,7 +185,7 @@ namespace PCMaster
         {
             m_FaultNo = n;
             lbl_FaultStatus.Text = "读取记录 " + n;
-            Serial.Send0x3000ModbusFrm_1(n);
+            SendAlone(() => Serial.Send0x3000ModbusFrm_1(n));
         }
 
         /// <summary>
@@ -190,7 +202,7 @@ namespace PCMaster
             UpgradeProtrol.m_s1839Data.save_enable = 0;
             UpgradeProtrol.m_s1839Data.read_timeout = 0;
             UpgradeProtrol.m_s1839Data.checkSumCnt = 0;
-            Serial.Send0x3000ModbusFrm(m_FaultNo);
+            SendAlone(() => Serial.Send0x3000ModbusFrm(m_FaultNo));
             tmr_Fault.Start();
         }
 

@@ -48,6 +48,10 @@ namespace PCMaster
                         case E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0xFF_ACK:
                             CheckModbusResult0x06(255, readBuf, 255, 0);
                             break;
+                        case E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0xF2_ACK:
+                            // Send0xF2ModbusFrm writes 0xF2 and 0xF3 with function 0x10.
+                            CheckModbusResult0x10(242, readBuf, 1202, 0);
+                            break;
                         case E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x100_ACK:
                             // From 0x100 (256) on, the third argument is no longer the register
                             // address itself but a separate value, here 1142.
