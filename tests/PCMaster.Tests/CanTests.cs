@@ -66,6 +66,13 @@ namespace PCMaster.Tests
             Assert.Equal(87.5f + "%", soc.Text);
             Assert.Equal(53.2f + "V", Field<Label>(main.DataMonitor, "lbl_Voltage").Text);
             Assert.Equal(-15f + "A", Field<Label>(main.DataMonitor, "lbl_Current").Text);
+
+            // Open on the open link keeps the running adapter and shows it again
+            Field<ComboBox>(Can, "cbCanType").SelectedIndex = (int)CanDrvInterface.CAN_BOX_PCAN;
+            Assert.True(Can.OpenCan());
+            Assert.Equal((int)CanDrvInterface.CAN_BOX_ETH, Field<ComboBox>(Can, "cbCanType").SelectedIndex);
+            regs[0x3A] = 900;
+            Assert.True(Pump(() => soc.Text == 90f + "%", 10));
         }
 
         [Fact]
@@ -107,30 +114,33 @@ namespace PCMaster.Tests
         }
 
         [Fact]
-        public void ParallelPollingOverCanReachesTheLastBoard()
+        public void ParallelPollingOverCanShowsEveryAnsweringBoardWithItsOwnValues()
         {
-            int max = UpgradeProtrol.BoardMaxNumber, lastPort = FreePort();
-            var last = new BmsBoard(new[] { 3 }, null);
-            last.Registers(3)[0x38] = 515; // 51.5 V
-            last.StartCan(lastPort);
-            Field<TextBox>(Can, "txtEthPort").Text = lastPort.ToString();
+            int max = UpgradeProtrol.BoardMaxNumber, twoPort = FreePort();
+            var two = new BmsBoard(new[] { 1, 2 }, null);
+            two.Registers(1)[0x38] = 515; // 51.5 V
+            two.Registers(2)[0x38] = 526; // 52.6 V
+            two.StartCan(twoPort);
+            Field<TextBox>(Can, "txtEthPort").Text = twoPort.ToString();
             try
             {
-                // boards 1 and 2 are silent, so the search moves on to board 3
+                // board 3 is silent, so the search goes on from it to board 1 again
                 UpgradeProtrol.BoardMaxNumber = 3;
                 FrmMain.m_bmsType = FrmMain.BMS_TYPE_02;
                 FrmMain.parallel_mode = true;
                 main.ShowPage(1);
                 Assert.True(Can.OpenCan());
-                Pump(() => UpgradeProtrol.m_s402Data[2].sum_volt == 51.5f, 10);
-                Assert.Equal(51.5f, UpgradeProtrol.m_s402Data[2].sum_volt);
+                Label one = Field<Label>(main.Parallel, "lbl_Voltage1"), second = Field<Label>(main.Parallel, "lbl_Voltage2");
+                Pump(() => one.Text == 51.5f + "V" && second.Text == 52.6f + "V", 10);
+                Assert.Equal(new[] { 51.5f + "V", 52.6f + "V" }, new[] { one.Text, second.Text });
+                Assert.True(main.Parallel.GetBoardNoState(1) && main.Parallel.GetBoardNoState(2));
             }
             finally
             {
                 UpgradeProtrol.BoardMaxNumber = max;
                 FrmMain.parallel_mode = false;
                 main.ShowPage(0);
-                last.Stop();
+                two.Stop();
             }
         }
 

@@ -129,7 +129,9 @@ namespace PCMaster
                     UpgradeProtrol.m_s402Data[b].Life = d[7];
                     Post(Win32API.WM_CHANGE402MSG, 0, board);
                     FrmMain.CommDataOk = true;
-                    m_frmCanCommSet.SetRealSearchStep(E_REAL_SEARCH_STEP.SEARCH_ID_CAN_0x400);
+                    // parallel polling waits out its step, so that the timeout moves on to the next board
+                    if (!(FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.parallel_mode && FrmMain.CurrentPage == 1))
+                        m_frmCanCommSet.SetRealSearchStep(E_REAL_SEARCH_STEP.SEARCH_ID_CAN_0x400);
                     break;
                 case 0x403: // registers 88-91
                     UpgradeProtrol.m_s403Data[b].Power = (ushort)U16(d, 0);

@@ -18,24 +18,32 @@ namespace PCMaster
 
         /// <summary>
         /// Opens the chosen adapter; on success the link is CAN (CommStus 2) and polling starts.
-        /// An adapter that doesn't answer is reported and CommStus stays as it was.
+        /// An adapter that doesn't answer is reported and CommStus stays as it was. On an open
+        /// link the running adapter and its settings stay, and the form shows them again.
         /// </summary>
         public bool OpenCan()
         {
             int port;
-            m_canDev.canBoxSeclectType = (uint)cbCanType.SelectedIndex;
-            m_canDev.m_PcanBaudRateIndex = (uint)cbCanBaudRate.SelectedIndex;
-            m_canDev.m_PcanBaudrate = CanDrvInterface.m_arrPcanBaudRate[cbCanBaudRate.SelectedIndex];
-            m_canDev.m_strEthIp = txtEthIp.Text.Trim();
-            if (int.TryParse(txtEthPort.Text, out port))
-                m_canDev.m_iEthPort = port;
-            if (!m_canDev.OpenDevice())
+            if (FrmMain.CommStus == 2)
             {
-                lblStatus.Text = FrmMain.m_lang == "en-US" ? "No CAN adapter found: " + cbCanType.Text : "未找到CAN设备: " + cbCanType.Text;
-                return false;
+                InitSettings();
             }
-            FrmMain.CommStus = 2;
-            m_serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_CAN_0x400;
+            else
+            {
+                m_canDev.canBoxSeclectType = (uint)cbCanType.SelectedIndex;
+                m_canDev.m_PcanBaudRateIndex = (uint)cbCanBaudRate.SelectedIndex;
+                m_canDev.m_PcanBaudrate = CanDrvInterface.m_arrPcanBaudRate[cbCanBaudRate.SelectedIndex];
+                m_canDev.m_strEthIp = txtEthIp.Text.Trim();
+                if (int.TryParse(txtEthPort.Text, out port))
+                    m_canDev.m_iEthPort = port;
+                if (!m_canDev.OpenDevice())
+                {
+                    lblStatus.Text = FrmMain.m_lang == "en-US" ? "No CAN adapter found: " + cbCanType.Text : "未找到CAN设备: " + cbCanType.Text;
+                    return false;
+                }
+                FrmMain.CommStus = 2;
+                m_serial.RealSearchStep = E_REAL_SEARCH_STEP.SEARCH_ID_CAN_0x400;
+            }
             lblStatus.Text = cbCanType.Text + (FrmMain.m_lang == "en-US" ? " open" : " 已打开");
             return true;
         }

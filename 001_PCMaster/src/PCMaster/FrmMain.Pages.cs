@@ -24,6 +24,8 @@ namespace PCMaster
         private readonly ToolStripStatusLabel lblLink = new ToolStripStatusLabel();
         private readonly ToolStripStatusLabel lblResult = new ToolStripStatusLabel();
         private readonly Timer tmrLink = new Timer { Interval = 100 };
+        /// <summary>Link ticks since the parallel silence count last went up on CAN.</summary>
+        private int m_CanSilenceTicks;
 
         public FrmMain()
         {
@@ -165,7 +167,9 @@ namespace PCMaster
             else
                 FrmCommSet.Serialport.ProcessUpgrade(udp, bt, serial);
             OffLine = CommStus == 0 || (CommStus == 1 && udp != 1 && bt != 1 && serial != 1);
-            if (!OffLine)
+            // On CAN the count goes by seconds: its 20 there, like 200 link ticks elsewhere, is 20 s,
+            // longer than the CAN search (about 0.9 s a board) takes to come round to a board again.
+            if (!OffLine && (CommStus != 2 || ++m_CanSilenceTicks % 10 == 0))
                 Parallel.AddOneConnTimeOutCnt();
             string link = CommStus == 2 ? "CAN" : udp == 1 ? "UDP" : bt == 1 ? T("蓝牙", "Bluetooth") : T("串口", "Serial");
             lblLink.Text = OffLine ? T("未连接", "Offline")
