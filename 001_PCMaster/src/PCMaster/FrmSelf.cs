@@ -99,7 +99,6 @@ namespace PCMaster
                 catch (Exception ex)
                 {
                     result.Text = ex.Message;
-                    Serial.RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x00to0x7E;
                 }
             };
         }
@@ -107,12 +106,22 @@ namespace PCMaster
         /// <summary>
         /// Sends the way Btn_0x181AData_Click does on the serial link: the polling stops, and after
         /// the pause a polling reply still on the way has arrived, so the request's reply comes alone.
+        /// A request that can't go out (a bad argument, no port) leaves the polling as it was.
         /// </summary>
         private void SendAlone(Action send)
         {
+            E_REAL_SEARCH_STEP step = Serial.RealSearchStep;
             m_FatherFrm.SetRealSearchStepNull();
             Thread.Sleep(500);
-            send();
+            try
+            {
+                send();
+            }
+            catch
+            {
+                Serial.RealSearchStep = step;
+                throw;
+            }
         }
 
         private static string ResultText(int wParam)
@@ -177,7 +186,7 @@ namespace PCMaster
             }
             catch (Exception ex)
             {
-                EndFaults(ex.Message);
+                lbl_FaultStatus.Text = ex.Message;
             }
         }
 
