@@ -120,6 +120,10 @@ namespace PCMaster.Tests
             ToolStripStatusLabel result = Field<ToolStripStatusLabel>(main, "lblResult");
             Pump(() => result.Text == "写入 1144 成功", 5);
             Assert.Equal("写入 1144 成功", result.Text);
+
+            // 0x22C's write step reads back as many registers as were written, so several values go out with 0x10
+            sent = Write("22C", "3000 3010", 12);
+            Assert.Equal(new byte[] { 0x81, 0x10, 0x02, 0x2C, 0x00, 0x02, 0x0B, 0xB8, 0x0B, 0xC2 }, sent.Take(10));
         }
 
         [Fact]

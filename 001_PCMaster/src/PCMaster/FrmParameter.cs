@@ -222,10 +222,14 @@ namespace PCMaster
         private static readonly ushort[] Func0x10Registers = { 0x102, 0x103, 0x106, 0x109, 0x10B, 0x10D, 0x10F, 0x123,
             0x126, 0x129, 0x17F, 0x18D, 0x19B, 0x1AB, 0x1F1, 0x203 };
 
+        /// <summary>The registers whose write step reads back as many registers as were written (CheckModbusReadResponseData).</summary>
+        private static readonly ushort[] ReadBackRegisters = { 0x22C, 0x251, 0x283, 0x293, 0x2B3, 0x2C3,
+            0x380, 0x381, 0x382, 0x383, 0x384, 0x385 };
+
         /// <summary>
         /// Writes the values (decimal register words) from the register given in hex, with the
         /// function its echo check expects: 0x10 and any number of values for Func0x10Registers,
-        /// else 0x06 and one value. The write waits in the shared SerialUpgrade's queue for the
+        /// one value with 0x06 or several with 0x10 for ReadBackRegisters, else 0x06 and one value. The write waits in the shared SerialUpgrade's queue for the
         /// next reply of the polling, and the register's WRITE_ACK step checks its echo.
         /// </summary>
         private void btn_Write_Click(object sender, EventArgs e)
@@ -241,7 +245,7 @@ namespace PCMaster
             }
             if (!ushort.TryParse(txt_WriteReg.Text.Trim(), NumberStyles.HexNumber, null, out regAddr) || !valuesOk
                 || !Enum.TryParse("MODBUS_RTU_WRITE_0x" + regAddr.ToString("X") + "_ACK", out step)
-                || values.Length > 1 && Array.IndexOf(Func0x10Registers, regAddr) < 0)
+                || values.Length > 1 && Array.IndexOf(Func0x10Registers, regAddr) < 0 && Array.IndexOf(ReadBackRegisters, regAddr) < 0)
             {
                 MessageBox.Show(FrmMain.m_lang == "en-US" ? "Register without a write step, a value that is not 0-65535, or several values for a one-value register"
                     : "寄存器不可写、数值不在0-65535之间或该寄存器只写一个值");
@@ -252,7 +256,7 @@ namespace PCMaster
                 cell.BackColor = Color.Empty;
             }
             SerialUpgrade serial = m_FatherFrm.FrmCommSet.Serialport;
-            if (Array.IndexOf(Func0x10Registers, regAddr) < 0)
+            if (Array.IndexOf(Func0x10Registers, regAddr) < 0 && values.Length == 1)
             {
                 serial.queueSet0x06.Enqueue(new ParaSet0x06 { RegAddr = regAddr, u16Val = values[0], step = step });
             }
