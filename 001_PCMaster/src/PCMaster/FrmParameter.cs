@@ -229,8 +229,9 @@ namespace PCMaster
         /// <summary>
         /// Writes the values (decimal register words) from the register given in hex, with the
         /// function its echo check expects: 0x10 and any number of values for Func0x10Registers,
-        /// one value with 0x06 or several with 0x10 for ReadBackRegisters, else 0x06 and one value. The write waits in the shared SerialUpgrade's queue for the
-        /// next reply of the polling, and the register's WRITE_ACK step checks its echo.
+        /// one value with 0x06 or several with 0x10 for ReadBackRegisters, else 0x06 and one value.
+        /// The write waits in the shared SerialUpgrade's queue for the next reply of the polling,
+        /// and the register's WRITE_ACK step checks its echo.
         /// </summary>
         private void btn_Write_Click(object sender, EventArgs e)
         {
