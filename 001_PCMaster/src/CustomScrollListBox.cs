@@ -25,9 +25,14 @@ public class CustomScrollListBox : ListBox
     private static extern int GetScrollInfo(IntPtr hwnd, int fnBar, ref SCROLLINFO lpsi);
     [DllImport("user32.dll")]
     private static extern int SetScrollInfo(IntPtr hwnd, int fnBar, ref SCROLLINFO lpsi, bool fRedraw);
+    [DllImport("user32.dll")]
+    private static extern IntPtr GetWindowDC(IntPtr hWnd);
+    [DllImport("user32.dll")]
+    private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 
     private const int SB_VERT = 1;
     private const int WM_VSCROLL = 0x115;
+    private const int WM_NCPAINT = 0x85;
     private const int SIF_ALL = 0x17;
 
     private int _scrollThumbHeight = 30;
@@ -52,7 +57,25 @@ public class CustomScrollListBox : ListBox
         {
             e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, brush, e.Bounds);
         }
-        DrawCustomScrollBar(e.Graphics);
+        DrawScrollBarOnWindow();
+    }
+
+    // The scroll bar lies outside the client area, so it is drawn through the window DC.
+    private void DrawScrollBarOnWindow()
+    {
+        IntPtr hdc = GetWindowDC(Handle);
+        if (hdc == IntPtr.Zero) return;
+        try
+        {
+            using (var g = Graphics.FromHdc(hdc))
+            {
+                DrawCustomScrollBar(g);
+            }
+        }
+        finally
+        {
+            ReleaseDC(Handle, hdc);
+        }
     }
 
     private void DrawCustomScrollBar(Graphics g)
@@ -110,6 +133,10 @@ public class CustomScrollListBox : ListBox
         if (m.Msg == WM_VSCROLL)
         {
             Invalidate();
+        }
+        else if (m.Msg == WM_NCPAINT)
+        {
+            DrawScrollBarOnWindow();
         }
     }
 
