@@ -91,14 +91,14 @@ namespace PCMaster.Tests
         }
 
         [Fact]
-        public void TheBluetoothVersionHoldsTheThreeBytesOfBlock0x200()
+        public void TheBluetoothVersionHoldsTheFourBytesOfBlock0x200()
         {
-            board.Registers(1)[0x20D] = 0x0001;
-            board.Registers(1)[0x20E] = 0x0203;
+            board.Registers(1)[0x20D] = 0x0102;
+            board.Registers(1)[0x20E] = 0x0304;
             SerialUpgrade serial = main.FrmCommSet.Serialport;
             serial.RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x200to0x250_ACK;
             serial.ProcessRcvMsg(board.Answer(new byte[] { 0x81, 0x03, 0x02, 0x00, 0x00, 0x51, 0, 0 }));
-            Assert.Equal("01.02.03", SerialUpgrade.m_BTVersion);
+            Assert.Equal("01.02.03.04", SerialUpgrade.m_BTVersion);
         }
     }
 }

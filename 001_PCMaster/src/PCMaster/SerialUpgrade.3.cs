@@ -129,7 +129,7 @@ namespace PCMaster
                 float fValue;
                 byte[] arrData = new byte[20];
                 byte[] arrDataMac = new byte[6];
-                byte[] arrDataVersion = new byte[3];
+                byte[] arrDataVersion = new byte[4];
                 ushort usValue;
 
                 for (int j = 0; j < 6; j++)
@@ -148,9 +148,9 @@ namespace PCMaster
                 else
                     m_BTName = Encoding.UTF8.GetString(arrData, 0, 20);
 
-                for (int j = 0; j < 3; j++)
+                for (int j = 0; j < 4; j++)
                 {
-                    arrDataVersion[j] = readBuf[30 + j];
+                    arrDataVersion[j] = readBuf[29 + j];
                 }
                 m_BTVersion = System.BitConverter.ToString(arrDataVersion).Replace("-", ".");
 
