@@ -436,16 +436,16 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteMultiBaseAry[4] = 0x00;
             UpgradeProtrol.ModbusWriteMultiBaseAry[5] = 3;
 
-            // Each field reads DateTime.Now separately, so a rollover between reads can mix two
-            // moments. The year byte is the year minus 2000, and the cast wraps for years outside
-            // 2000..2255.
-            UpgradeProtrol.ModbusWriteMultiBaseAry[6] = (byte)(System.DateTime.Now.Year - 2000);    //year;
-            UpgradeProtrol.ModbusWriteMultiBaseAry[7] = (byte)(System.DateTime.Now.Month);   //month;
-            UpgradeProtrol.ModbusWriteMultiBaseAry[8] = (byte)(System.DateTime.Now.Day);       //day
-            UpgradeProtrol.ModbusWriteMultiBaseAry[9] = (byte)(System.DateTime.Now.Hour);       //hour
-            UpgradeProtrol.ModbusWriteMultiBaseAry[10] = (byte)(System.DateTime.Now.Minute);    //minute;
-            // One second is added without carry, so second 59 is sent as 60.
-            UpgradeProtrol.ModbusWriteMultiBaseAry[11] = (byte)(System.DateTime.Now.Second+1);   //second
+            // All fields come from one reading of DateTime.Now plus one second. The year byte is
+            // the year minus 2000, and the cast wraps for years outside 2000..2255.
+            System.DateTime sendTime = System.DateTime.Now.AddSeconds(1);
+            UpgradeProtrol.ModbusWriteMultiBaseAry[6] = (byte)(sendTime.Year - 2000);    //year;
+            UpgradeProtrol.ModbusWriteMultiBaseAry[7] = (byte)(sendTime.Month);   //month;
+            UpgradeProtrol.ModbusWriteMultiBaseAry[8] = (byte)(sendTime.Day);       //day
+            UpgradeProtrol.ModbusWriteMultiBaseAry[9] = (byte)(sendTime.Hour);       //hour
+            UpgradeProtrol.ModbusWriteMultiBaseAry[10] = (byte)(sendTime.Minute);    //minute;
+            // The added second carries into the other fields.
+            UpgradeProtrol.ModbusWriteMultiBaseAry[11] = (byte)(sendTime.Second);   //second
 
 
             byte[] crc = new byte[2];
