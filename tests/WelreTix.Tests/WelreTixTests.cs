@@ -155,6 +155,8 @@ namespace WelreTix.Tests
                 Bitmap bitmap = Draw( 1300, 1100, g => map.DrawLineAndImage( g, "北京", "上海", 50, null ) );
                 Assert.InRange( InkPixels( bitmap ), 100, 400 );
                 Assert.NotEqual( Color.White.ToArgb( ), bitmap.GetPixel( 1053, 483 ).ToArgb( ) );
+                // A city that isn't on the map draws nothing.
+                Assert.Equal( 0, InkPixels( Draw( 1300, 1100, g => map.DrawLineAndImage( g, "北京", "纽约", 50, null ) ) ) );
             }
         }
 

@@ -366,8 +366,11 @@ namespace WelreTix.Advanced
         public void DrawLineAndImage(Graphics g, string startCity, string finishCity, float percent, Bitmap image, bool noScale = true)
         {
             // Find returns the first city whose name contains the given text.
-            Point start = lanneliaCities.Find(m => m.Name.Contains(startCity)).Location;
-            Point finish = lanneliaCities.Find(m => m.Name.Contains(finishCity)).Location;
+            var startItem = lanneliaCities.Find(m => m.Name.Contains(startCity));
+            var finishItem = lanneliaCities.Find(m => m.Name.Contains(finishCity));
+            if (startItem == null || finishItem == null) return;
+            Point start = startItem.Location;
+            Point finish = finishItem.Location;
 
             DrawLineAndImage(g, start, finish, percent, image,noScale);
         }
