@@ -224,10 +224,10 @@ namespace WelreTix.WPF
         public int ValueMinLeft
         {
             get { return (int)GetValue( ValueMinLeftProperty ); }
-            // Values not below ValueMaxLeft are silently dropped by this setter. Bindings and
-            // direct SetValue calls write the dependency property without going through this
-            // check.
-            set { if (value < ValueMaxLeft) SetValue( ValueMinLeftProperty, value ); }
+            // When a positive ValueMaxLeft is set, values not below it are silently dropped by
+            // this setter. Bindings and direct SetValue calls write the dependency property
+            // without going through this check.
+            set { if (ValueMaxLeft <= 0 || value < ValueMaxLeft) SetValue( ValueMinLeftProperty, value ); }
         }
 
         /// <summary>
