@@ -491,12 +491,13 @@ namespace WelreTix.WPF
 		/// <param name="style">曲线的绘制模式</param>
 		public void SetCurve( string key, bool isLeft, float[] data, System.Windows.Media.Color lineColor, float thickness, CurveStyle style )
 		{
-			// For an existing key, only Data is replaced. Colour, axis, thickness, style and
-			// MarkText are kept from the first call.
+			// For an existing key, only Data is replaced. Colour, axis, thickness and style are
+			// kept from the first call, and MarkText is resized to the length of Data.
 			if (data_list.ContainsKey( key ))
 			{
 				if (data == null) data = new float[0];
 				data_list[key].Data = data;
+				Array.Resize( ref data_list[key].MarkText, data.Length );
 			}
 			else
 			{
@@ -1416,11 +1417,12 @@ namespace WelreTix.WPF
 						if (item.Key != markText.CurveKey) continue;
 						if (item.Value.Data?.Length > 1)
 						{
-							if (markText.Index >= 0 && markText.Index < item.Value.Data.Length)
+							int markOffset = item.Value.Data.Length > width - lMargin - rMargin + 1 ? item.Value.Data.Length - (width - lMargin - rMargin + 1) : 0;
+							if (markText.Index >= markOffset && markText.Index < item.Value.Data.Length)
 							{
 								// In fixed mode the mark's x is lMargin + Index, at one pixel per
-								// point.
-								Point paintPoint = new Point( lMargin + markText.Index, LanneliaHelper.ComputePaintLocationY(item.Value.ReferenceAxisIndex == 0 ? ValueMaxLeft : ValueMaxRight, item.Value.ReferenceAxisIndex == 0 ? ValueMinLeft : ValueMinRight, height - tMargin - bMargin, item.Value.Data[markText.Index]) + tMargin );
+								// point, shifted left by the newest-window offset.
+								Point paintPoint = new Point( lMargin + markText.Index - markOffset, LanneliaHelper.ComputePaintLocationY(item.Value.ReferenceAxisIndex == 0 ? ValueMaxLeft : ValueMaxRight, item.Value.ReferenceAxisIndex == 0 ? ValueMinLeft : ValueMinRight, height - tMargin - bMargin, item.Value.Data[markText.Index]) + tMargin );
 								WpfUtils.FillEllipse( canvas1, paintPoint.X - 3, paintPoint.Y - 3, 6, 6, markText.CircleColor );
 
 								// 计算备注文字的位置
