@@ -176,12 +176,14 @@ namespace WelreTix.WPF
                 {
                     value = 100;
                 }
-                // Instead of storing the value directly, the setter animates ValueProperty toward
+                // The setter stores the value and animates ValueProperty toward
                 // it over 200 ms. Value therefore reads the old value until the animation
                 // advances, and the change callback fires on every animation frame rather than
                 // once.
-                DoubleAnimation animation = new DoubleAnimation( value, TimeSpan.FromMilliseconds( 200 ) );
+                DoubleAnimation animation = new DoubleAnimation( this.Value, value, TimeSpan.FromMilliseconds( 200 ) );
+                animation.FillBehavior = FillBehavior.Stop;
                 this.BeginAnimation( ValueProperty, animation );
+                SetValue( ValueProperty, value );
             }
         }
 
