@@ -440,8 +440,8 @@ namespace WelreTix.WPF
             PolyBezierSegment polyBezierSegment = new PolyBezierSegment( );
             // A PolyBezierSegment reads its points in groups of three: two control points, then an
             // end point. Each group continues from where the previous curve ended.
-            polyBezierSegment.Points = new PointCollection( points );
-            // points[0] is also the figure start, so the array must hold at least one point. The
+            polyBezierSegment.Points = new PointCollection( points.Skip( 1 ) );
+            // points[0] is the figure start, so the array must hold at least one point. The
             // false argument leaves the figure open.
             opacityGeometry.Figures.Add( new PathFigure( points[0], new PathSegment[] { polyBezierSegment }, false ) );
 
