@@ -129,14 +129,14 @@ namespace PCMaster
             byte[] msg = new byte[6];
 
             //复位RTC.
-            msg[0] = (byte)(DateTime.Now.Year - 2000);
-            msg[1] = (byte)DateTime.Now.Month;
-            msg[2] = (byte)DateTime.Now.Day;
-            msg[3] = (byte)DateTime.Now.Hour;
-            msg[4] = (byte)DateTime.Now.Minute;
-            // One second is added to the seconds field, so at second 59 the byte holds 60; there
-            // is no carry into the minute here.
-            msg[5] = (byte)(DateTime.Now.Second + 1);
+            // One second is added, and it carries into the other fields.
+            DateTime sendTime = DateTime.Now.AddSeconds(1);
+            msg[0] = (byte)(sendTime.Year - 2000);
+            msg[1] = (byte)sendTime.Month;
+            msg[2] = (byte)sendTime.Day;
+            msg[3] = (byte)sendTime.Hour;
+            msg[4] = (byte)sendTime.Minute;
+            msg[5] = (byte)sendTime.Second;
 
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
             {
