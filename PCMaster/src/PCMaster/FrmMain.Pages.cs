@@ -176,7 +176,7 @@ namespace PCMaster
                 : link + (CommDataOk ? T(" 通讯正常", " data OK") : T(" 通讯异常", " no reply"));
         }
 
-        /// <summary>Messages of later issues (upgrade, Self page, fault records) are not write results.</summary>
+        /// <summary>Upgrade, Self page and fault-record messages are not write results.</summary>
         private static bool IsWriteResult(int msg)
         {
             return (msg >= 1142 && msg <= 1564 || msg >= 5728 && msg <= 5918) && msg != 1198
