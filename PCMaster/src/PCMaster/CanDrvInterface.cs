@@ -161,8 +161,7 @@ namespace PCMaster
             TxData[3] = (byte)((TxLenFrame >> 0) & 0xff);
             AddFrameToSendBuff(GetCanUpgradeID(0x20080, BoardNum), TxData, 4);
 
-            string abc = Convert.ToString(TxLenFrame, 16);
-            Console.WriteLine(DateTime.Now.TimeOfDay + " CAN Upgrade bin 行: [ 0x" + abc);
+            Console.WriteLine(DateTime.Now.TimeOfDay + " CAN Upgrade bin 行: [ 0x" + Convert.ToString(TxLenFrame, 16));
              int i = 0;
             //升级文件传输
             for (i = 0; i < 256; i++)

@@ -9,7 +9,7 @@ namespace PCMaster {
 		/// every frame, so a counter that keeps growing means that pack has gone quiet. It is
 		/// static, so all instances of this form share the same counters.
 		/// </summary>
-		public static int[] parallelConnTimeOut = new int[(int)UpgradeProtrol.BoardMaxNumber]; //主板与从板连接通讯超时--必须放到外面 不能放在定时器里面
+		public static int[] parallelConnTimeOut = new int[UpgradeProtrol.BoardMaxNumber]; //主板与从板连接通讯超时--必须放到外面 不能放在定时器里面
 
 		/// <summary>
 		/// Shows one 0x402 frame (voltage, current, charge level and cycle count) for pack BmsId,
