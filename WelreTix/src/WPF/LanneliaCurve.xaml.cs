@@ -1417,7 +1417,7 @@ namespace WelreTix.WPF
 						if (item.Key != markText.CurveKey) continue;
 						if (item.Value.Data?.Length > 1)
 						{
-							int markOffset = item.Value.Data.Length > width - lMargin - rMargin + 1 ? item.Value.Data.Length - (width - lMargin - rMargin + 1) : 0;
+							int markOffset = Math.Max( 0, item.Value.Data.Length - (width - lMargin - rMargin + 1) );
 							if (markText.Index >= markOffset && markText.Index < item.Value.Data.Length)
 							{
 								// In fixed mode the mark's x is lMargin + Index, at one pixel per
