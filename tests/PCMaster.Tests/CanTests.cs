@@ -169,6 +169,19 @@ namespace PCMaster.Tests
         }
 
         [Fact]
+        public void AFinishTheBoardDoesNotConfirmIsNotShownAsDone()
+        {
+            Open();
+            main.mnuUpgrade.PerformClick();
+            FrmMain.UpgradeBoardNum = 2; // no board 2 answers
+            main.FrmCommSet.Serialport.UpgradeStep = E_UPGRADE_STEP.BIN_UPGRADE_FINISH_CMD;
+            Pump(() => main.FrmCommSet.Serialport.UpgradeStep == E_UPGRADE_STEP.BIN_UPGRADE_FINISH_CMD_ACK, 5);
+            Pump(() => false, 1);
+            FrmMain.UpgradeBoardNum = 1;
+            Assert.NotEqual("升级完成", main.Upgrade.lbl_Status.Text);
+        }
+
+        [Fact]
         public void AnAdapterWithNothingBehindItSaysSoAndLeavesTheLink()
         {
             FrmMain.CommStus = 1;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using BmsDevice;
 using Xunit;
 using static PCMaster.Tests.TestLink;
@@ -83,6 +84,23 @@ namespace PCMaster.Tests
             // polling goes on
             Assert.Equal(E_UPGRADE_STEP.UPGRADE_STEP_NULL, main.FrmCommSet.Serialport.UpgradeStep);
             Assert.NotEqual(E_REAL_SEARCH_STEP.SEARCH_ID_NULL, main.FrmCommSet.Serialport.RealSearchStep);
+        }
+
+        [Fact]
+        public void AFrameSentAgainAfterAFailedUdpWriteCarriesItsOwnOffset()
+        {
+            FrmUDPCommSet udp = main.FrmCommSet.Serialport.FrmUdpCommSet;
+            udp.Connect("127.0.0.1", FreePort());
+            byte[] image = File.ReadAllBytes(LoadImage(3 * 256));
+            SerialUpgrade serial = main.FrmCommSet.Serialport;
+            serial.CurrentLineNo = 2;
+            udp.WriteSucessStatus = 0; // the frame of line 1 didn't go out
+            serial.SendModbusBinFileData();
+            udp.Disconnect();
+
+            byte[] frame = UpgradeProtrol.ModbusUpgradeBaseAry;
+            Assert.Equal(new byte[] { 0, 0, 1, 0 }, frame.Skip(6).Take(4));
+            Assert.Equal(image.Skip(256).Take(256), frame.Skip(10).Take(256));
         }
 
         [Fact]

@@ -213,7 +213,10 @@ namespace PCMaster
                 return;
             m_frmCanCommSet.SetUpragdeFinishRecvTimeOutCnt(0);
             if (next == E_UPGRADE_STEP.UPGRADE_STEP_NULL)
+            {
                 ExitBinUpgrade();
+                Post((int)UpgradeProtrol.USER_MSG.MSG_BIN_CAN_UPGRD_SUCESS, 0, 0);
+            }
             else
                 m_frmCanCommSet.SetUpgradeStep(next);
         }

@@ -239,7 +239,6 @@ namespace PCMaster
             Console.WriteLine(DateTime.Now.TimeOfDay + " CAN Upgrade finish bin 0x06:");
             byte[] TxData = new byte[8];
             AddFrameToSendBuff(GetCanUpgradeID(0x60080, BoardNum), TxData, 8);
-            Win32API.PostMessage(UpgradeProtrol.m_hwnd, (int)UpgradeProtrol.USER_MSG.MSG_BIN_CAN_UPGRD_SUCESS, 0, 0);
             m_frmCanCommSet.SetUpgradeStep(E_UPGRADE_STEP.BIN_UPGRADE_FINISH_CMD_ACK);
         }
         /// <summary>

@@ -304,13 +304,6 @@ namespace PCMaster
             Int32 isLastLine = 0;
             byte[] tmpFileData = new byte[frameLen];
 
-            // LBA is the byte offset of this frame in the file, big-endian in bytes 6 to 9. For
-            // example, line 3 with frameLen 256 gives 768.
-            UInt32 LBA = Convert.ToUInt32(m_CurrentLineNo * frameLen);
-            UpgradeProtrol.ModbusUpgradeBaseAry[6] = (byte)(LBA >> 24);//7
-            UpgradeProtrol.ModbusUpgradeBaseAry[7] = (byte)(LBA >> 16);//8
-            UpgradeProtrol.ModbusUpgradeBaseAry[8] = (byte)(LBA >> 8);//9
-            UpgradeProtrol.ModbusUpgradeBaseAry[9] = (byte)(LBA);//10
             #region BT write failure
             // When the previous Bluetooth or UDP write reported failure, the line counter steps
             // back so the same file data is sent again.
@@ -326,6 +319,13 @@ namespace PCMaster
                 if (FrmUdpCommSet.WriteSucessStatus == 0)
                     m_CurrentLineNo--;
             }
+            // LBA is the byte offset of this frame in the file, big-endian in bytes 6 to 9. For
+            // example, line 3 with frameLen 256 gives 768.
+            UInt32 LBA = Convert.ToUInt32(m_CurrentLineNo * frameLen);
+            UpgradeProtrol.ModbusUpgradeBaseAry[6] = (byte)(LBA >> 24);//7
+            UpgradeProtrol.ModbusUpgradeBaseAry[7] = (byte)(LBA >> 16);//8
+            UpgradeProtrol.ModbusUpgradeBaseAry[8] = (byte)(LBA >> 8);//9
+            UpgradeProtrol.ModbusUpgradeBaseAry[9] = (byte)(LBA);//10
             for (int i = 0; i < frameLen; i++)
             {
                 // Bytes past the end of the file are sent as zeros, so the frame length stays
